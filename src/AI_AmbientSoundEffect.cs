@@ -7,8 +7,6 @@ using GarageGames.Torque.Sim;
 using GarageGames.Torque.XNA;
 using GarageGames.Torque.Core;
 using GarageGames.Torque.T2D;
-using GarageGames.Torque.GraphEx;
-using GarageGames.Torque.Particle;
 using GarageGames.Torque.MathUtil;
 using GarageGames.Torque.GUI;
 using GarageGames.Torque.Materials;

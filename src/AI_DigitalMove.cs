@@ -10,7 +10,6 @@ using GarageGames.Torque.Sim;
 using GarageGames.Torque.XNA;
 using GarageGames.Torque.T2D;
 using Microsoft.Xna.Framework;
-using GarageGames.Torque.T2D.UI;
 using GarageGames.Torque.Platform;
 
 namespace StarterGame2D

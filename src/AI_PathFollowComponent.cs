@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using StarterGame2D.Utility;
 
 using GarageGames.Torque.Core;
 using GarageGames.Torque.T2D;

@@ -12,7 +12,6 @@ using GarageGames.Torque.Sim;
 using GarageGames.Torque.Materials;
 using GarageGames.Torque.Platform;
 
-using GarageGames.Torque.Particle;
 
 
 namespace StarterGame2D

@@ -9,7 +9,6 @@ using GarageGames.Torque.Core;
 using GarageGames.Torque.MathUtil;
 using GarageGames.Torque.Util;
 using GarageGames.Torque.T2D;
-using GarageGames.Torque.Physics;
 
 namespace StarterGame2D
 {

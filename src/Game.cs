@@ -7,18 +7,14 @@ using System.Timers;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.GamerServices;
-using Microsoft.Xna.Framework.Storage;
 using StarterGame2D.UI;
 using GarageGames.Torque.GUI;
 using GarageGames.Torque.Core;
-using GarageGames.Torque.GameUtil;
-using GarageGames.Torque.Math;
 using GarageGames.Torque.MathUtil;
 using GarageGames.Torque.Materials;
 using GarageGames.Torque.SceneGraph;
 using GarageGames.Torque.Sim;
 using GarageGames.Torque.T2D;
-using GarageGames.Torque.T3D;
 using GarageGames.Torque.Util;
 using GarageGames.Torque.XNA;
 
@@ -641,7 +637,7 @@ namespace StarterGame2D
             // Each level swaps the intro scroller's material for that level's background and
             // raises its title event; any other state leaves the scroller unchanged and raises no
             // title.
-            if (LevelManagerComponent.LevelManagerState == LevelManagerComponent.LEVELMANAGER_STATE.LADY_BUG_LEVEL)
+            if (LevelManagerComponent.LevelManagerState == LevelManagerComponent.LEVELMANAGER_STATE.LADYBUG_LEVEL)
             {
                 TorqueObjectDatabase.Instance.FindObject<T2DScroller>("ailenWritingScoller").Material = TorqueObjectDatabase.Instance.FindObject<T2DStaticSprite>("scrollerStarField").Material;
                 TorqueEventManager.Instance.MgrTriggerEvent<string>(GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_LADY_BUG);

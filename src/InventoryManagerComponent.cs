@@ -73,7 +73,7 @@ namespace StarterGame2D
         {
             // Throws for index -1 or past the list end, so prop_currentlySelectedItemName fails
             // while nothing is selected.
-            return inventoryItemsList[index].Name;
+            return inventoryItemsList[index].prop_itemName;
         }
 
 
@@ -88,7 +88,7 @@ namespace StarterGame2D
             foreach (InventoryItemComponent item in inventoryItemsList)
             {
                 // Names match exactly and case-sensitively; the first match wins.
-                if (item.Name.CompareTo(itemName) == 0)
+                if (item.prop_itemName.CompareTo(itemName) == 0)
                 {
                     return item;
                 }

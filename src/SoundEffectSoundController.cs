@@ -6,7 +6,6 @@ using GarageGames.Torque.Sim;
 using GarageGames.Torque.Util;
 using GarageGames.Torque.MathUtil;
 using GarageGames.Torque.Core;
-using GarageGames.Torque.Util.QuadTree;
 
 using System.Xml.Schema;
 using GarageGames.Torque.T2D;

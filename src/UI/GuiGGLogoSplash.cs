@@ -1,6 +1,7 @@
 using GarageGames.Torque.Core;
 using GarageGames.Torque.GUI;
 using GarageGames.Torque.MathUtil;
+using Microsoft.Xna.Framework;
 
 namespace StarterGame2D.UI
 {

@@ -1,5 +1,4 @@
 using GarageGames.Torque.T2D;
-using GarageGames.Torque.Net;
 using GarageGames.Torque.Core;
 using GarageGames.Torque.GUI;
 using Microsoft.Xna.Framework;

@@ -1,6 +1,5 @@
 using System;
 using GarageGames.Torque.T2D;
-using GarageGames.Torque.Net;
 using GarageGames.Torque.Core;
 using GarageGames.Torque.GUI;
 using Microsoft.Xna.Framework;

@@ -1,5 +1,4 @@
 using GarageGames.Torque.GUI;
-using GarageGames.Torque.GUI.GUIUtil;
 using GarageGames.Torque.Sim;
 using GarageGames.Torque.Util;
 using Microsoft.Xna.Framework;

@@ -6,9 +6,6 @@ using GarageGames.Torque.MathUtil;
 using GarageGames.Torque.T2D;
 using GarageGames.Torque.Util;
 using GarageGames.Torque.GUI;
-using GarageGames.Torque.Audio;
-using GarageGames.Torque.Input;
-using GarageGames.Torque.Network;
 using Microsoft.Xna.Framework;
 
 namespace StarterGame2D.UI

@@ -4,7 +4,6 @@ using GarageGames.Torque.Core;
 using GarageGames.Torque.GUI;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
-using GarageGames.Torque.RenderManager;
 using GarageGames.Torque.MathUtil;
 using GarageGames.Torque.Materials;
 using GarageGames.Torque.Sim;

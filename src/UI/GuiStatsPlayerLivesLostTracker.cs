@@ -1,5 +1,4 @@
 using GarageGames.Torque.GUI;
-using GarageGames.Torque.GUI.GUIUtil;
 using GarageGames.Torque.Core;
 using GarageGames.Torque.Platform;
 using GarageGames.Torque.Sim;

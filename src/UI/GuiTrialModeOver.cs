@@ -10,7 +10,6 @@ using GarageGames.Torque.Core;
 using GarageGames.Torque.GUI;
 using GarageGames.Torque.T2D;
 using GarageGames.Torque.Sim;
-using GarageGames.Torque.SFX;
 
 using Microsoft.Xna.Framework.GamerServices;
 

@@ -3,8 +3,6 @@ using GarageGames.Torque.Core;
 using GarageGames.Torque.T2D;
 using Microsoft.Xna.Framework;
 using StarterGame2D;
-using StarterGame2D.flicker;
-using Game;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace StarterGame2D.WaveDefinitions
@@ -70,7 +68,7 @@ namespace StarterGame2D.WaveDefinitions
 
                 BackGroundMusicSoundController.CURRENT_BACKGROUND_MUSIC_STATE = BackGroundMusicSoundController.BACKGROUND_MUSIC_STATE.PLAY_BEE_LEVEL_MUSIC;
                 BackGroundMusicSoundController.DoSwitchBackGroundMusicState();
-                TorqueEventManager.Instance.MgrTriggerEvent<string>(GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_BEES);
+                TorqueEventManager.Instance.MgrTriggerEvent<string>(Game.GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_BEES);
                 beeLevelState = BEE_LEVEL_STATE.BEE_LEVEL_WAVE1;
                 doSpawnBeeBoss();
                 testingBossFirstPass = false;
@@ -84,7 +82,7 @@ namespace StarterGame2D.WaveDefinitions
                     case 1:
                         BackGroundMusicSoundController.CURRENT_BACKGROUND_MUSIC_STATE = BackGroundMusicSoundController.BACKGROUND_MUSIC_STATE.PLAY_BEE_LEVEL_MUSIC;
                         BackGroundMusicSoundController.DoSwitchBackGroundMusicState();
-                        TorqueEventManager.Instance.MgrTriggerEvent<string>(GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_BEES);
+                        TorqueEventManager.Instance.MgrTriggerEvent<string>(Game.GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_BEES);
                         beeLevelState = BEE_LEVEL_STATE.BEE_LEVEL_WAVE1;
                         doSpawnBeeBoss();
                         break;
@@ -93,7 +91,7 @@ namespace StarterGame2D.WaveDefinitions
                     // building their own.
                     case 2:
                         doInitBeeLevel();
-                        TorqueEventManager.Instance.MgrTriggerEvent<string>(GameState.pOnLevelStatusUpdateEvent, GameConstants.GUI_LEVEL_LOADING_HIDE_EVENT_STRING);
+                        TorqueEventManager.Instance.MgrTriggerEvent<string>(Game.GameState.pOnLevelStatusUpdateEvent, GameConstants.GUI_LEVEL_LOADING_HIDE_EVENT_STRING);
                         doSpawnBeeLevelWave1();
                         break;
                     case 10:
@@ -177,7 +175,7 @@ namespace StarterGame2D.WaveDefinitions
                         LevelManagerComponent.LevelManagerState = LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL;
                         doCleanUp();
                         Game._myGame.showLevelStatisticsSummary();
-                        TorqueEventManager.Instance.MgrTriggerEvent<string>(GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_ATN);
+                        TorqueEventManager.Instance.MgrTriggerEvent<string>(Game.GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_ATN);
                         LevelManagerComponent.DoResetTickCounter(0);
                         LevelManagerComponent.isLevelTickFirstPass = true;
                     }
@@ -185,7 +183,7 @@ namespace StarterGame2D.WaveDefinitions
                     {
                         // Outside campaign mode, clearing the level ends the game instead of
                         // moving to the bonus stage.
-                        GameState.doGameOver();
+                        Game.GameState.doGameOver();
                     }
 
                 }
@@ -242,7 +240,7 @@ namespace StarterGame2D.WaveDefinitions
                             curSwarmObj = swarmingBeeTemplate.Clone() as T2DSceneObject;
                             ObjectTypeComponent curTypeCmp = curSwarmObj.Components.FindComponent<ObjectTypeComponent>();
                             if (curTypeCmp != null && curTypeCmp.pObjectInstanceName != "objPlayer"
-                            && !curSwarmObj.Equals(GameState.pActivePlayer))
+                            && !curSwarmObj.Equals(Game.GameState.pActivePlayer))
                             {
                                 // Bees start hidden at (200, 200), the same value as
                                 // DEFAULT_POSITION. The swarm behaviour moves them into view once
@@ -275,7 +273,7 @@ namespace StarterGame2D.WaveDefinitions
                 curSwarmObj = swarmingBeeTemplate.Clone() as T2DSceneObject;
                 ObjectTypeComponent curTypeCmp = curSwarmObj.Components.FindComponent<ObjectTypeComponent>();
                 if (curTypeCmp != null && curTypeCmp.pObjectInstanceName != "objPlayer"
-                && !curSwarmObj.Equals(GameState.pActivePlayer))
+                && !curSwarmObj.Equals(Game.GameState.pActivePlayer))
                 {
                     curSwarmObj.Visible = false;
                     curSwarmObj.Position = new Vector2(200f, 200f);

@@ -4,13 +4,10 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Storage;
 
 using GarageGames.Torque.Core;
 using GarageGames.Torque.SceneGraph;
-using GarageGames.Torque.Serialization;
 using GarageGames.Torque.GUI;
-using GarageGames.Torque.PrefabSystem;
 using GarageGames.Torque.T2D;
 using GarageGames.Torque.Util;
 using GarageGames.Torque.XNA;

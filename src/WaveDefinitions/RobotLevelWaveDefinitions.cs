@@ -5,19 +5,15 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using StarterGame2D.WaveDefinitions;
 using GarageGames.Torque.Core;
 using GarageGames.Torque.Platform;
-using GarageGames.Torque.GameUtil;
 using GarageGames.Torque.Sim;
-using GarageGames.Torque.Math;
 using GarageGames.Torque.T2D;
 using GarageGames.Torque.XNA;
 using GarageGames.Torque.SceneGraph;
 using Microsoft.Xna.Framework.Audio;
 using GarageGames.Torque.MathUtil;
-using GarageGames.Torque.Serialization;
 using GarageGames.Torque.Util;
 
 namespace StarterGame2D.WaveDefinitions

@@ -3,20 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using GarageGames.Torque.Core;
 using GarageGames.Torque.T2D;
-using GarageGames.Torque.T2D.SceneGraphX;
 using GarageGames.Torque.Sim;
-using GarageGames.Torque.SFX;
 using GarageGames.Torque.Platform;
-using GarageGames.Torque.Timing;
 using GarageGames.Torque.Util;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GarageGames.Torque.MathUtil;
 using GarageGames.Torque.GUI;
-using GarageGames.Torque.GameUtil;
 using GarageGames.Torque.Materials;
-using GarageGames.Torque.Sim.SceneManagerComponent;
 
 namespace StarterGame2D.WaveDefinitions
 {
