@@ -13,10 +13,10 @@ namespace StarterGame2D.Tests
     /// <summary>Starts the real Game on the stand-in engine and steps it by hand, tick by tick.</summary>
     static class TestGame
     {
-        /// <summary>A new Game, started: in trial, with no gamer signed in, showing its first splash.</summary>
-        public static Game Start()
+        /// <summary>A new Game, started: in trial unless told, with no gamer signed in, showing its first splash.</summary>
+        public static Game Start(bool isTrial = true)
         {
-            Guide.SimulateTrialMode = true;
+            Guide.SimulateTrialMode = isTrial;
             foreach (PlayerIndex index in Enum.GetValues(typeof(PlayerIndex)))
             {
                 Gamer.SignedInGamers.SignIn(index, null);
@@ -30,9 +30,9 @@ namespace StarterGame2D.Tests
         }
 
         /// <summary>A new Game at the main menu, with the player on that pad.</summary>
-        public static Game StartAtMainMenu(PlayerIndex pad)
+        public static Game StartAtMainMenu(PlayerIndex pad, bool isTrial = true)
         {
-            Game game = Start();
+            Game game = Start(isTrial);
             Step(18.5f);
             Press(pad, Buttons.Start);
             return game;

@@ -166,6 +166,9 @@ namespace GarageGames.Torque.XNA
             switch (char.ToLowerInvariant(info.KeyChar))
             {
                 case '\n': button = Buttons.Start; key = Keys.Enter; return;
+                case '\b':
+                case (char)27:
+                case (char)127: button = Buttons.Back; key = Keys.Escape; return;
                 case 'a': button = Buttons.A; key = Keys.A; return;
                 case 'b': button = Buttons.B; key = Keys.B; return;
                 case 'x': button = Buttons.X; key = Keys.X; return;
