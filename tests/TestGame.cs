@@ -29,10 +29,11 @@ namespace StarterGame2D.Tests
             return Game._myGame;
         }
 
-        /// <summary>A new Game at the main menu, with the player on that pad.</summary>
-        public static Game StartAtMainMenu(PlayerIndex pad, bool isTrial = true)
+        /// <summary>A new Game at the main menu, with the player (and the gamer, if any) on that pad.</summary>
+        public static Game StartAtMainMenu(PlayerIndex pad, bool isTrial = true, SignedInGamer gamer = null)
         {
             Game game = Start(isTrial);
+            Gamer.SignedInGamers.SignIn(pad, gamer);
             Step(18.5f);
             Press(pad, Buttons.Start);
             return game;

@@ -170,8 +170,9 @@ namespace StarterGame2D.UI
                 null, // week
                 20);
 
-            // Clearing the list does not detach the labels already placed in this folder, and each
-            // new label gets the same name per rank.
+            // The labels of the last visit are taken out of this folder before the list is built
+            // again, so each visit shows one row per rank.
+            foreach (GUIText oldLabel in listOfHighScores) oldLabel.Folder = null;
             listOfHighScores.Clear();
 
             // Add Pages GUIText controls
