@@ -82,10 +82,12 @@ namespace GarageGames.Torque.Core
             return clone;
         }
 
-        /// <summary>Copies the template state and a clone of each component; the name is not copied.</summary>
+        /// <summary>
+        /// Copies a clone of each component. The name is not copied, and the copy is not a
+        /// template: cloning a template makes a live object.
+        /// </summary>
         public virtual void CopyTo(TorqueObject obj)
         {
-            obj.IsTemplate = IsTemplate;
             foreach (TorqueComponent component in Components.All)
             {
                 TorqueComponent copy = (TorqueComponent)Activator.CreateInstance(component.GetType());

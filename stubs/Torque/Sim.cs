@@ -199,17 +199,24 @@ namespace GarageGames.Torque.Sim
 
         public void BindCommand(int deviceNumber, int objectId, MakeDelegate makeDelegate, BreakDelegate breakDelegate)
         {
-            bindings.Add(new Binding { Device = deviceNumber, ObjectId = objectId, Make = makeDelegate, Break = breakDelegate });
+            Bind(new Binding { Device = deviceNumber, ObjectId = objectId, Make = makeDelegate, Break = breakDelegate });
         }
 
         public void BindAction(int deviceNumber, int objectId, ActionDelegate actionDelegate)
         {
-            bindings.Add(new Binding { Device = deviceNumber, ObjectId = objectId, Action = actionDelegate });
+            Bind(new Binding { Device = deviceNumber, ObjectId = objectId, Action = actionDelegate });
         }
 
         public void BindMove(int deviceNumber, int objectId, MoveMapTypes moveType, int stickIndex)
         {
-            bindings.Add(new Binding { Device = deviceNumber, ObjectId = objectId, MoveType = moveType, StickIndex = stickIndex, IsMove = true });
+            Bind(new Binding { Device = deviceNumber, ObjectId = objectId, MoveType = moveType, StickIndex = stickIndex, IsMove = true });
+        }
+
+        /// <summary>A new binding of a device's object replaces the one it had.</summary>
+        private void Bind(Binding binding)
+        {
+            bindings.RemoveAll(b => b.Device == binding.Device && b.ObjectId == binding.ObjectId && b.IsMove == binding.IsMove);
+            bindings.Add(binding);
         }
 
         public bool ProcessInput(ref TorqueInputDevice.InputEventData data)

@@ -139,6 +139,12 @@ namespace GarageGames.Torque.T2D
             copy.Physics.AngularVelocity = Physics.AngularVelocity;
             copy.Collision.CollidesWith = Collision.CollidesWith;
             copy.Collision.Images.AddRange(Collision.Images);
+            foreach (T2DSceneObject mounted in mountedObjects)
+            {
+                if (!mounted.ownedByMount) continue;
+                T2DSceneObject mountedCopy = (T2DSceneObject)mounted.Clone();
+                mountedCopy.Mount(copy, mounted.mountLinkPoint, mounted.mountOffset, mounted.mountRotation, true);
+            }
         }
 
         /// <summary>Mounts this object on the target at the offset; an owned object is deleted with its mount.</summary>
@@ -202,6 +208,16 @@ namespace GarageGames.Torque.T2D
             if (mountTarget != null) return;
             Position += Physics.Velocity * dt;
             Rotation = (Rotation + Physics.AngularVelocity * dt) % 360;
+        }
+
+        /// <summary>Objects mounted on this one join the game with it.</summary>
+        internal override void OnRegister()
+        {
+            base.OnRegister();
+            foreach (T2DSceneObject obj in mountedObjects.ToArray())
+            {
+                if (!obj.IsRegistered) TorqueObjectDatabase.Instance.Register(obj);
+            }
         }
 
         internal override void OnUnregister()
@@ -386,7 +402,6 @@ namespace GarageGames.Torque.T2D
             if (millisecondsToSpawn > 0) return;
             millisecondsToSpawn = NextSpawnTime();
             T2DSceneObject spawned = (T2DSceneObject)SpawnTemplate.Clone();
-            spawned.IsTemplate = false;
             spawned.Position = Position;
             CurrentSpawnCount++;
             TorqueObjectDatabase.Instance.Register(spawned);
