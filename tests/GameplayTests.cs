@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
 using GarageGames.Torque.Core;
+using GarageGames.Torque.GUI;
 using GarageGames.Torque.T2D;
 using GarageGames.Torque.XNA;
 using Microsoft.Xna.Framework;
@@ -22,6 +24,51 @@ namespace StarterGame2D.Tests
         }
 
         public static T2DSceneObject Player { get { return Game.GameState.pActivePlayer; } }
+
+        public static List<T2DSceneObject> Shots()
+        {
+            return TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DSceneObject>()
+                .FindAll(o => o.Components.FindComponent<ProjectileDefinitionComponent>() != null);
+        }
+
+        /// <summary>A live enemy of the given health, as the waves spawn them.</summary>
+        public static T2DSceneObject Enemy(int health)
+        {
+            T2DSceneObject enemy = new T2DAnimatedSprite();
+            enemy.Components.AddComponent(TestScene.Health(health, 100));
+            enemy.Components.AddComponent(TestScene.Kind("objEnemy"));
+            TorqueObjectDatabase.Instance.Register(enemy);
+            return enemy;
+        }
+
+        /// <summary>Hits the victim with a shot cloned from the named projectile, through the collision delegate the scene gives it.</summary>
+        public static T2DSceneObject Hit(T2DSceneObject victim, string projectile = "playerProjectile", string polygon = null)
+        {
+            T2DSceneObject shot = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject(projectile).Clone();
+            TorqueObjectDatabase.Instance.Register(shot);
+            T2DResolveCollisionDelegate resolve = null;
+            T2DCollisionMaterial material = new T2DCollisionMaterial();
+            T2DCollisionInfo info = new T2DCollisionInfo { Normal = new Vector2(0, 1), CollisionPollyName = polygon };
+            LevelManagerComponent.prop_doApplyWeaponDamage(shot, victim, info, ref resolve, ref material);
+            return shot;
+        }
+
+        /// <summary>Destroys the active enemies (the bosses) with the player's shots.</summary>
+        public static void KillActiveEnemies()
+        {
+            foreach (T2DSceneObject boss in LevelManagerComponent.activeEnemies.ToArray())
+            {
+                while (boss.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth > 0) Hit(boss);
+            }
+        }
+
+        /// <summary>Sends the level manager to the start of a level, as the end of the previous level does.</summary>
+        public static void JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE level)
+        {
+            LevelManagerComponent.LevelManagerState = level;
+            LevelManagerComponent.DoResetTickCounter(0);
+            LevelManagerComponent.isLevelTickFirstPass = true;
+        }
 
         [Fact]
         public void CampaignModeShowsTheHudAndRunsThePlayersRespawnSequence()
@@ -57,7 +104,219 @@ namespace StarterGame2D.Tests
         }
 
         [Fact]
-        public void TheBeetleLevelRunsItsWavesAndItsBossesEndIt()
+        public void TheSticksMoveAndTurnTheShipAndAutofireShootsTheSelectedWeapon()
+        {
+            StartCampaign();
+            int shots = Shots().Count;
+            TorqueEngineComponent.Instance.SFXDevice.PlayedCueNames.Clear();
+
+            GamePad.SetThumbSticks(PlayerIndex.One, new Vector2(1, 0), new Vector2(0, -1));
+            TestGame.Step(1.0f);
+
+            Assert.Equal(20, Player.Physics.VelocityX);
+            Assert.True(Player.Position.X > 15);
+            Assert.Equal(180, Player.Rotation);
+            Assert.Contains(GameConstants.SOUNDEFFECT_PLAYER_SHIP_ROTATE_CUE_REF, TorqueEngineComponent.Instance.SFXDevice.PlayedCueNames);
+            Assert.True(Shots().Count >= shots + 10);
+            Assert.Equal(180, Shots().Last().Components.FindComponent<ProjectileDefinitionComponent>().pProjectileAngle);
+
+            TestGame.Press(PlayerIndex.One, Buttons.X);
+            TestGame.Step(0.5f);
+            Assert.False(Player.Components.FindComponent<WeaponDefinitionComponent>().pIsDualForwardFireEnabled);
+            Assert.Equal(2, Shots().Last().Components.FindComponent<ProjectileDefinitionComponent>().pDamageAmount);
+
+            TestGame.Press(PlayerIndex.One, Buttons.B);
+            Assert.False(Game.GameState.isAutoFireEnabled);
+        }
+
+        [Fact]
+        public void TheShieldSpendsOneShieldAndGuardsTheShipForFourSeconds()
+        {
+            StartCampaign();
+            DestructableObjectComponent health = Player.Components.FindComponent<DestructableObjectComponent>();
+
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+
+            Assert.Equal("x1", GuiPlay.bubbleShieldUseCount.Text);
+            Assert.False(health.pIsDamageable);
+            Assert.NotNull(Player.GetMountedObject("bubbleShieldLinkPoint"));
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+            Assert.Equal(1, Game.GameState.pShieldsAvailable);
+
+            TestGame.Step(4.1f);
+            Assert.True(health.pIsDamageable);
+            Assert.Null(Player.GetMountedObject("bubbleShieldLinkPoint"));
+            Assert.True(Game.GameState.isAutoFireEnabled);
+        }
+
+        [Fact]
+        public void YZoomsTheCameraInOnTheShipAndOut()
+        {
+            Game game = StartCampaign();
+            GamePad.SetThumbSticks(PlayerIndex.One, new Vector2(1, 0), Vector2.Zero);
+
+            TestGame.Press(PlayerIndex.One, Buttons.Y);
+            TestGame.Step(1.0f);
+            Assert.True(game.isCameraZoomedIn);
+            Assert.Equal(Player.Position, game.playerFollowCamera.Position);
+
+            TestGame.Press(PlayerIndex.One, Buttons.Y);
+            TestGame.Step(1.0f);
+            Assert.False(game.isCameraZoomedIn);
+            Assert.Equal(Vector2.Zero, game.playerFollowCamera.Position);
+        }
+
+        [Fact]
+        public void PauseFreezesTimeAndItsOptionsResumeOrLeave()
+        {
+            StartCampaign();
+            GamePad.SetThumbSticks(PlayerIndex.One, new Vector2(1, 0), Vector2.Zero);
+
+            TestGame.Press(PlayerIndex.One, Buttons.Back);
+            Assert.IsType<GuiPauseGameScreen>(TestGame.Screen);
+            Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
+            Vector2 position = Player.Position;
+            TestGame.Step(1.0f);
+            Assert.Equal(position, Player.Position);
+
+            TestGame.Press(PlayerIndex.One, Buttons.Start);
+            Assert.IsType<GuiPlay>(TestGame.Screen);
+            Assert.Equal(1, TorqueEngineComponent.Instance.GameTimeScale);
+
+            TestGame.Press(PlayerIndex.One, Buttons.Back);
+            TestGame.Press(PlayerIndex.One, Buttons.DPadDown);
+            Assert.Equal("Resume Game", TestGame.FocusedButtonText);
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+            Assert.IsType<GuiPlay>(TestGame.Screen);
+
+            TestGame.Press(PlayerIndex.One, Buttons.Back);
+            TestGame.Press(PlayerIndex.One, Buttons.DPadDown);
+            TestGame.Press(PlayerIndex.One, Buttons.DPadDown);
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+            Assert.IsType<GuiTrialModeOver>(TestGame.Screen);
+
+            TestGame.Press(PlayerIndex.One, Buttons.DPadDown);
+            TestGame.Press(PlayerIndex.One, Buttons.DPadDown);
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+            Assert.IsType<GuiMainMenu2>(TestGame.Screen);
+            Assert.False(Game.isGameInProgress);
+        }
+
+        [Fact]
+        public void ShotsDamageTheirTargetTypeAndAKillScoresAndRemovesTheEnemy()
+        {
+            StartCampaign();
+            T2DSceneObject enemy = Enemy(2);
+            LevelManagerComponent.activeEnemies.Add(enemy);
+
+            Hit(enemy, "enemyProjectile");
+            Assert.Equal(2, enemy.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth);
+
+            Hit(enemy);
+            Assert.Equal(1, enemy.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth);
+            Assert.Equal(1, UserStatsCollector.pNumberOfHitsDetectedPerLevel);
+            Hit(enemy);
+            TestGame.Step(0.1f);
+
+            Assert.Equal(100, Game.GameState.pPlayerTotalScore);
+            Assert.Equal("100", GuiPlay.playerScore.Text);
+            Assert.False(enemy.IsRegistered);
+            Assert.Empty(LevelManagerComponent.activeEnemies);
+        }
+
+        [Fact]
+        public void ACollisionWithTheShipDamagesItAndAShotsDamageablePolygonTurnsTheDamageAroundAndBouncePolygonReflects()
+        {
+            StartCampaign();
+            T2DSceneObject enemy = Enemy(1);
+            T2DSceneObject shot = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("playerProjectile").Clone();
+            TorqueObjectDatabase.Instance.Register(shot);
+            shot.Physics.Velocity = new Vector2(0, -10);
+            T2DResolveCollisionDelegate resolve = null;
+            T2DCollisionMaterial material = new T2DCollisionMaterial { Restitution = 0.5f };
+
+            LevelManagerComponent.pDoDecideCollisionType(enemy, shot, new T2DCollisionInfo { Normal = new Vector2(0, -1), CollisionPollyName = "bounce" }, ref resolve, ref material);
+            Assert.Equal(new Vector2(0, 5), shot.Physics.Velocity);
+            Assert.Equal(180, shot.Physics.AngularVelocity);
+
+            LevelManagerComponent.pDoDecideCollisionType(enemy, shot, new T2DCollisionInfo { CollisionPollyName = "damageable" }, ref resolve, ref material);
+            Assert.Equal(0, enemy.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth);
+
+            T2DSceneObject ship = Player;
+            T2DSceneObject enemyShot = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("enemyProjectile").Clone();
+            LevelManagerComponent.pDoDecideCollisionType(enemyShot, ship, new T2DCollisionInfo(), ref resolve, ref material);
+            Assert.Equal(0, ship.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth);
+        }
+
+        [Fact]
+        public void TheBounceResolverReflectsTheVelocityAlongTheNormalAndAnglesTheSpin()
+        {
+            T2DSceneObject ours = new T2DSceneObject();
+            ours.Physics.Velocity = new Vector2(0, -10);
+            T2DSceneObject theirs = new T2DSceneObject();
+            theirs.Physics.Velocity = new Vector2(0, 10);
+            T2DCollisionInfo info = new T2DCollisionInfo { Normal = new Vector2(0, 1) };
+
+            LevelManagerComponent.BounceRotateCollision(ours, theirs, ref info, new T2DCollisionMaterial { Restitution = 0.5f }, true);
+
+            Assert.Equal(new Vector2(0, 5), ours.Physics.Velocity);
+            Assert.Equal(180, ours.Physics.AngularVelocity);
+            Assert.Equal(new Vector2(0, -5), theirs.Physics.Velocity);
+            Assert.Equal(0, theirs.Physics.AngularVelocity);
+        }
+
+        [Fact]
+        public void ScorePastEachFibonacciThresholdGivesAnExtraLifeWithTheOneUpEffect()
+        {
+            StartCampaign();
+            int effects = TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DParticleEffect>().Count;
+
+            Game.GameState.addScoreValueToCurrentScore(10000);
+            Assert.Equal(5, Game.GameState.pPlayerLivesRemaining);
+            Game.GameState.addScoreValueToCurrentScore(100);
+            Assert.Equal(6, Game.GameState.pPlayerLivesRemaining);
+            Assert.Equal("x6", GuiPlay.lives.Text);
+            Assert.Equal(20000, GameStateComponent.nextraLifePointValue);
+            Assert.Equal(effects + 1, TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DParticleEffect>().Count);
+
+            Game.GameState.addScoreValueToCurrentScore(20000);
+            Assert.Equal(8, Game.GameState.pPlayerLivesRemaining);
+            Assert.Equal(50000, GameStateComponent.nextraLifePointValue);
+        }
+
+        [Fact]
+        public void ADeathCostsALifeAndRespawnsTheShipAndTheLastEndsTheGame()
+        {
+            StartCampaign();
+            T2DSceneObject ship = Player;
+
+            Hit(ship, "enemyProjectile");
+            TestGame.Step(0.1f);
+            Assert.Equal(GameStateComponent.PLAYER_STATE.RESPAWNING, Game.GameState.CURRENT_PLAYER_STATE);
+            Assert.Equal(4, Game.GameState.pPlayerLivesRemaining);
+            Assert.False(ship.IsRegistered);
+            Assert.NotSame(ship, Player);
+            Assert.Equal(1, UserStatsCollector.pNumberLivesLostPerLevel);
+            Hit(Player, "enemyProjectile");
+            Assert.Equal(4, Game.GameState.pPlayerLivesRemaining);
+
+            Game.GameState.pPlayerLivesRemaining = 1;
+            TestGame.Step(13.5f);
+            Assert.Equal(GameStateComponent.PLAYER_STATE.ACTIVE, Game.GameState.CURRENT_PLAYER_STATE);
+            Game.GameState.addScoreValueToCurrentScore(300);
+            Hit(Player, "enemyProjectile");
+
+            Assert.Equal(GameStateComponent.PLAYER_STATE.GAMEOVER, Game.GameState.CURRENT_PLAYER_STATE);
+            Assert.IsType<GuiGameOverScreen>(TestGame.Screen);
+            List<string> texts = TestGame.Screen.Children.OfType<GUIText>().Select(t => t.Text).ToList();
+            Assert.Contains("Total Deaths......2", texts);
+            Assert.Contains("Final Score.......300", texts);
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+            Assert.IsType<GuiMainMenu2>(TestGame.Screen);
+        }
+
+        [Fact]
+        public void TheBeetleLevelRunsItsWavesAndItsBossesLeadToTheSquidLevel()
         {
             StartCampaign(false);
             TestGame.Step(6.0f);
@@ -65,13 +324,120 @@ namespace StarterGame2D.Tests
                 .Count(o => o.Components.FindComponent<AI_CurveFollowComponent>() != null);
             Assert.True(beetles > 10);
 
-            TestGame.Step(3 * 106);
+            TestGame.StepWaves(106);
             Assert.Equal(7, LevelManagerComponent.activeEnemies.Count);
-            foreach (T2DSceneObject boss in LevelManagerComponent.activeEnemies.ToArray()) LevelManagerComponent.DoApplyManualDamage(boss, true);
+            KillActiveEnemies();
             TestGame.Step(6.1f);
 
             Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
             Assert.Equal(LevelManagerComponent.LEVELMANAGER_STATE.SQUID_LEVEL, LevelManagerComponent.LevelManagerState);
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+            Assert.IsType<GuiPlay>(TestGame.Screen);
+            Assert.Equal("x3", GuiPlay.bubbleShieldUseCount.Text);
+            Assert.Equal("scrollerBlackHole", TorqueObjectDatabase.Instance.FindObject<T2DScroller>("ailenWritingScoller").Material.Name);
+        }
+
+        [Fact]
+        public void InTheTrialTheGameEndsAfterTheBeetleLevel()
+        {
+            StartCampaign();
+            TestGame.StepWaves(108);
+            Assert.Equal(7, LevelManagerComponent.activeEnemies.Count);
+            KillActiveEnemies();
+            TestGame.Step(6.1f);
+
+            Assert.IsType<GuiGameOverScreen>(TestGame.Screen);
+        }
+
+        [Fact]
+        public void TheSquidLevelsBossLeadsToTheRobotLevel()
+        {
+            StartCampaign(false);
+            JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.SQUID_LEVEL);
+            TestGame.StepWaves(137);
+            Assert.Single(LevelManagerComponent.activeEnemies);
+
+            KillActiveEnemies();
+            TestGame.StepWaves(3);
+
+            Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
+            Assert.Equal(LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL, LevelManagerComponent.LevelManagerState);
+        }
+
+        [Fact]
+        public void TheRobotLevelsBossesLeadToTheBeeLevel()
+        {
+            StartCampaign(false);
+            JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL);
+            TestGame.StepWaves(118);
+            Assert.Equal(4, LevelManagerComponent.activeEnemies.Count);
+
+            KillActiveEnemies();
+            TestGame.Step(6.1f);
+
+            Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
+            Assert.Equal(LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL, LevelManagerComponent.LevelManagerState);
+        }
+
+        [Fact]
+        public void TheBeeLevelsBossesLeadToTheBonusLevel()
+        {
+            StartCampaign(false);
+            JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL);
+            TestGame.StepWaves(73);
+            Assert.Equal(2, LevelManagerComponent.activeEnemies.Count);
+
+            KillActiveEnemies();
+            TestGame.Step(6.1f);
+
+            Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
+            Assert.Equal(LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL, LevelManagerComponent.LevelManagerState);
+        }
+
+        [Fact]
+        public void TheBonusLevelCompletesTheCampaignDoublingTheScore()
+        {
+            StartCampaign(false);
+            JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL);
+            TestGame.StepWaves(2);
+            Assert.Equal(6, LevelManagerComponent.activeEnemies.Count);
+            KillActiveEnemies();
+            TestGame.StepWaves(4);
+            Assert.Equal(4, LevelManagerComponent.activeEnemies.Count);
+            KillActiveEnemies();
+            TestGame.StepWaves(1);
+            int score = Game.GameState.pPlayerTotalScore;
+            TestGame.StepWaves(1);
+
+            Assert.IsType<GuiCampaignComplete>(TestGame.Screen);
+            Assert.Equal("YOU WIN!", ((GUIText)TestGame.Screen.Children[0]).Text);
+            Assert.Equal(score * 2, Game.GameState.pPlayerTotalScore);
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+            Assert.IsType<GuiMainMenu2>(TestGame.Screen);
+        }
+
+        [Fact]
+        public void PickUpsAreAddedToTheInventoryAndCountedByName()
+        {
+            StartCampaign();
+            InventoryManagerComponent inventory = Player.Components.FindComponent<InventoryManagerComponent>();
+            T2DSceneObject laser = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("playerLaser");
+            T2DResolveCollisionDelegate resolve = null;
+            T2DCollisionMaterial material = new T2DCollisionMaterial();
+            for (int i = 0; i < 2; i++)
+            {
+                T2DSceneObject pickUp = new T2DStaticSprite();
+                pickUp.Components.AddComponent(new InventoryItemComponent { prop_itemName = "laser", prop_itemCount = 2, prop_itemCapacity = 3, prop_projectileTemplate = laser });
+                TorqueObjectDatabase.Instance.Register(pickUp);
+                InventoryManagerComponent.doAddItemToInventory(pickUp, Player, new T2DCollisionInfo(), ref resolve, ref material);
+                Assert.True(pickUp.MarkForDelete);
+            }
+
+            Assert.Equal(1, inventory.prop_inventoryItemsCount);
+            Assert.Equal(3, inventory.doGetInventoryItemByName("laser").prop_itemCount);
+            inventory.doSelectNextInventoryItem();
+            Assert.Equal("laser", inventory.prop_currentlySelectedItemName);
+            Assert.Same(laser, Player.Components.FindComponent<WeaponDefinitionComponent>().pProjectileTemplate);
         }
     }
 }

@@ -41,7 +41,14 @@ namespace StarterGame2D.Tests
 
         public static void Step(float seconds)
         {
-            for (float t = 0; t < seconds; t += Game._myGame.TickSeconds) Game._myGame.RunOneFrame();
+            int frames = (int)Math.Ceiling(seconds / Game._myGame.TickSeconds - 0.001);
+            for (int i = 0; i < frames; i++) Game._myGame.RunOneFrame();
+        }
+
+        /// <summary>Steps the level manager's 3-second wave steps: each takes 91 ticks of 1/30 s.</summary>
+        public static void StepWaves(int count)
+        {
+            for (int i = 0; i < count * 91; i++) Game._myGame.RunOneFrame();
         }
 
         /// <summary>Presses and lets go of a button on a pad, a tick each.</summary>

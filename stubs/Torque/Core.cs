@@ -187,6 +187,9 @@ namespace GarageGames.Torque.Core
 
         public static TorqueObjectDatabase Instance { get { return instance; } }
 
+        /// <summary>The registered objects, oldest first.</summary>
+        internal List<TorqueObject> Objects { get { return objects; } }
+
         /// <summary>Drops every object and type: a new, empty database.</summary>
         public static void Reset() { instance = new TorqueObjectDatabase(); }
 

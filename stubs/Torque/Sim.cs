@@ -21,6 +21,7 @@ namespace GarageGames.Torque.Sim
 
         private static ProcessList instance = new ProcessList();
         private readonly List<TickEntry> entries = new List<TickEntry>();
+        private TickEntry[] ticking;
 
         public static ProcessList Instance { get { return instance; } }
 
@@ -31,16 +32,21 @@ namespace GarageGames.Torque.Sim
             TickEntry entry = new TickEntry { Owner = owner, TickObject = tickObject, Order = order };
             int i = entries.FindLastIndex(e => e.Order <= order);
             entries.Insert(i + 1, entry);
+            ticking = null;
         }
 
         public void AddTickCallback(ITickObject tickObject) { AddTickCallback(null, tickObject, 0); }
 
-        internal void RemoveTickCallbacks(TorqueObject owner) { entries.RemoveAll(e => e.Owner == owner); }
+        internal void RemoveTickCallbacks(TorqueObject owner)
+        {
+            if (entries.RemoveAll(e => e.Owner == owner) > 0) ticking = null;
+        }
 
         /// <summary>Ticks each object once with dt seconds of game time; a player's object gets its Move.</summary>
         public void Tick(float dt)
         {
-            foreach (TickEntry entry in entries.ToArray())
+            if (ticking == null) ticking = entries.ToArray();
+            foreach (TickEntry entry in ticking)
             {
                 if (entry.Owner != null && !entry.Owner.IsRegistered) continue;
                 entry.TickObject.ProcessTick(PlayerManager.Instance.GetMove(entry.Owner), dt);

@@ -442,9 +442,18 @@ namespace GarageGames.Torque.T2D
         /// <summary>Moves the scene on by dt seconds of game time.</summary>
         public void UpdateScene(float dt)
         {
-            List<T2DSceneObject> objects = TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DSceneObject>();
-            foreach (T2DSceneObject obj in objects) obj.UpdateScene(dt);
-            foreach (T2DSceneObject obj in objects) obj.UpdateMountPosition();
+            List<TorqueObject> objects = TorqueObjectDatabase.Instance.Objects;
+            int count = objects.Count;
+            for (int i = 0; i < count; i++)
+            {
+                T2DSceneObject obj = objects[i] as T2DSceneObject;
+                if (obj != null && !obj.IsTemplate) obj.UpdateScene(dt);
+            }
+            for (int i = 0; i < count; i++)
+            {
+                T2DSceneObject obj = objects[i] as T2DSceneObject;
+                if (obj != null && !obj.IsTemplate) obj.UpdateMountPosition();
+            }
         }
     }
 }
