@@ -5,6 +5,7 @@ using GarageGames.Torque.GUI;
 using GarageGames.Torque.T2D;
 using GarageGames.Torque.XNA;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using StarterGame2D.UI;
 using Xunit;
@@ -14,9 +15,9 @@ namespace StarterGame2D.Tests
     public class GameplayTests
     {
         /// <summary>A campaign game started from the main menu, the player active after the respawn sequence.</summary>
-        public static Game StartCampaign(bool isTrial = true)
+        public static Game StartCampaign(bool isTrial = true, SignedInGamer gamer = null)
         {
-            Game game = TestGame.StartAtMainMenu(PlayerIndex.One, isTrial);
+            Game game = TestGame.StartAtMainMenu(PlayerIndex.One, isTrial, gamer);
             TestScene.Build();
             TestGame.Press(PlayerIndex.One, Buttons.A);
             TestGame.Step(10.1f);

@@ -58,6 +58,33 @@ namespace StarterGame2D.Tests
         }
 
         [Fact]
+        public void ACampaignsFinalScoreGoesOnTheBoardAtGameOverAndDoubledAtCampaignComplete()
+        {
+            UseNewScoreFile();
+            GameplayTests.StartCampaign(false, Gamer(true));
+            Game.GameState.addScoreValueToCurrentScore(700);
+            Game.GameState.pPlayerLivesRemaining = 1;
+            GameplayTests.Hit(GameplayTests.Player, "enemyProjectile");
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+
+            GameplayTests.StartCampaign(false, Gamer(true));
+            Game.GameState.addScoreValueToCurrentScore(400);
+            GameplayTests.JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL);
+            TestGame.StepWaves(2);
+            LevelManagerComponent.activeEnemies.Clear();
+            TestGame.StepWaves(4);
+            LevelManagerComponent.activeEnemies.Clear();
+            TestGame.StepWaves(2);
+            Assert.IsType<StarterGame2D.UI.GuiCampaignComplete>(TestGame.Screen);
+            int doubledScore = Game.GameState.pPlayerTotalScore;
+            TestGame.Press(PlayerIndex.One, Buttons.A);
+
+            Highscore[] scores = Storage.Instance.QueryHighscores(null, "Campaign Mode", null, null, 20);
+            Assert.Equal(new[] { doubledScore, 700 }, System.Array.ConvertAll(scores, h => h.Score));
+            Assert.Equal("Ace", scores[0].Gamertag);
+        }
+
+        [Fact]
         public void InTheTrialOrWithoutTradePrivilegesTheBoardIsOffAndTheScreenShowsOnlyItsTitles()
         {
             UseNewScoreFile();
