@@ -131,7 +131,6 @@ namespace GarageGames.Torque.Sim
     {
         private static InputManager instance = new InputManager();
         private readonly List<TorqueInputDevice> devices = new List<TorqueInputDevice>();
-        private readonly Vector2[] vibrations = new Vector2[4];
 
         private InputManager()
         {
@@ -151,13 +150,8 @@ namespace GarageGames.Torque.Sim
             return devices.FindIndex(d => d.Name == name);
         }
 
-        public void SetVibration(int player, float leftMotor, float rightMotor)
-        {
-            if (player >= 0 && player < 4) vibrations[player] = new Vector2(leftMotor, rightMotor);
-        }
-
-        /// <summary>The (left, right) motor speeds last set on a pad.</summary>
-        public Vector2 GetVibration(int player) { return vibrations[player]; }
+        /// <summary>The stand-in pads have no motors to run.</summary>
+        public void SetVibration(int player, float leftMotor, float rightMotor) { }
 
         /// <summary>
         /// Reads every device. Each event goes to the GUI canvas's content control first; what the

@@ -120,7 +120,6 @@ namespace GarageGames.Torque.T2D
         public bool UseMountForce { get; set; }
         public bool FlipX { get; set; }
         public int Layer { get; set; }
-        public bool IsMounted { get { return mountTarget != null; } }
 
         public override void CopyTo(TorqueObject obj)
         {
@@ -340,13 +339,10 @@ namespace GarageGames.Torque.T2D
         }
     }
 
+    /// <summary>A particle effect; nothing is drawn, so stopping it changes nothing to see.</summary>
     public class T2DParticleEffect : T2DSceneObject
     {
-        public bool IsPlaying { get; private set; }
-
-        public T2DParticleEffect() { IsPlaying = true; }
-
-        public void StopEffect(bool waitForParticles) { IsPlaying = false; }
+        public void StopEffect(bool waitForParticles) { }
     }
 
     /// <summary>
@@ -414,12 +410,10 @@ namespace GarageGames.Torque.T2D
         public float AnimateZoomTarget { get; set; }
         public float AnimateZoomTime { get; set; }
 
-        /// <summary>The zoom the camera is animating to; nothing is drawn.</summary>
-        public float Zoom { get; private set; }
-
         public T2DSceneGraph SceneGraph { get { return T2DSceneGraph.Instance; } }
 
-        public void AnimateZoom() { Zoom = AnimateZoomTarget; }
+        /// <summary>Zooming and shaking change only what would be drawn, and nothing is.</summary>
+        public void AnimateZoom() { }
 
         public void StartShake(float magnitude, float duration) { }
     }

@@ -32,22 +32,22 @@ namespace Microsoft.Xna.Framework.Audio
 
     public class Cue
     {
+        private readonly string name;
         private readonly AudioEngine audioEngine;
 
         internal Cue(string name, AudioEngine audioEngine)
         {
-            Name = name;
+            this.name = name;
             this.audioEngine = audioEngine;
         }
 
-        public string Name { get; private set; }
         public bool IsPlaying { get; private set; }
 
         public void Play()
         {
             IsPlaying = true;
-            audioEngine.PlayedCueNames.Add(Name);
-            Console.WriteLine("  (sound: " + Name + ")");
+            audioEngine.PlayedCueNames.Add(name);
+            Console.WriteLine("  (sound: " + name + ")");
         }
 
         public void Stop(AudioStopOptions options) { IsPlaying = false; }

@@ -9,7 +9,7 @@ namespace Microsoft.Xna.Framework
 {
     public enum PlayerIndex { One, Two, Three, Four }
 
-    public struct Vector2 : IEquatable<Vector2>
+    public struct Vector2
     {
         public float X;
         public float Y;
@@ -19,7 +19,6 @@ namespace Microsoft.Xna.Framework
         public static Vector2 Zero { get { return new Vector2(0, 0); } }
 
         public float Length() { return (float)Math.Sqrt(X * X + Y * Y); }
-        public float LengthSquared() { return X * X + Y * Y; }
 
         public void Normalize()
         {
@@ -27,7 +26,6 @@ namespace Microsoft.Xna.Framework
             if (length > 0) { X /= length; Y /= length; }
         }
 
-        public static Vector2 Normalize(Vector2 v) { v.Normalize(); return v; }
         public static float Dot(Vector2 a, Vector2 b) { return a.X * b.X + a.Y * b.Y; }
         public static float Distance(Vector2 a, Vector2 b) { return (a - b).Length(); }
         public static Vector2 Negate(Vector2 v) { return -v; }
@@ -42,44 +40,17 @@ namespace Microsoft.Xna.Framework
         public static bool operator ==(Vector2 a, Vector2 b) { return a.X == b.X && a.Y == b.Y; }
         public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 
-        public bool Equals(Vector2 other) { return this == other; }
         public override bool Equals(object obj) { return obj is Vector2 && this == (Vector2)obj; }
         public override int GetHashCode() { return X.GetHashCode() ^ Y.GetHashCode(); }
-        public override string ToString() { return "{X:" + X + " Y:" + Y + "}"; }
-    }
-
-    public class CurveKey
-    {
-        public CurveKey(float position, float value) { Position = position; Value = value; }
-        public float Position { get; private set; }
-        public float Value { get; private set; }
     }
 
     /// <summary>
-    /// A curve of keys evaluated by linear interpolation between keys, held constant before the
-    /// first and after the last key. A curve with no keys evaluates to 0.
+    /// A curve of values over time. The game's curves are content that is not in the source, and
+    /// a curve with no keys evaluates to 0 everywhere.
     /// </summary>
     public class Curve
     {
-        private readonly List<CurveKey> keys = new List<CurveKey>();
-
-        public List<CurveKey> Keys { get { return keys; } }
-
-        public float Evaluate(float position)
-        {
-            if (keys.Count == 0) return 0;
-            keys.Sort((a, b) => a.Position.CompareTo(b.Position));
-            if (position <= keys[0].Position) return keys[0].Value;
-            for (int i = 1; i < keys.Count; i++)
-            {
-                if (position <= keys[i].Position)
-                {
-                    CurveKey a = keys[i - 1], b = keys[i];
-                    return a.Value + (b.Value - a.Value) * (position - a.Position) / (b.Position - a.Position);
-                }
-            }
-            return keys[keys.Count - 1].Value;
-        }
+        public float Evaluate(float position) { return 0; }
     }
 
     public interface IGameComponent { }
