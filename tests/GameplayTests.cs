@@ -317,6 +317,37 @@ namespace StarterGame2D.Tests
         }
 
         [Fact]
+        public void ASmartSpawnerSpawnsUpToItsCapAfterItsPauseForItsDurationThenResets()
+        {
+            StartCampaign();
+            T2DSpawnObject spawner = (T2DSpawnObject)TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>("beetleSpawnerTemplate").Clone();
+            spawner.pMaxTimesToSpawn = 3;
+            spawner.MinSpawnTime = spawner.MaxSpawnTime = 100;
+            TorqueObjectDatabase.Instance.Register(spawner);
+            T2DSceneObject owner = new T2DAnimatedSprite { Position = new Vector2(7, 7) };
+            SmartSpawnerComponent smart = new SmartSpawnerComponent { pSpawnObject = spawner, pTickTimeScaler = 1, pOnSpawnCueName = "NONE" };
+            owner.Components.AddComponent(smart);
+            TorqueObjectDatabase.Instance.Register(owner);
+            System.Func<int> spawned = () => TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DAnimatedSprite>()
+                .Count(o => o.Position == owner.Position && o.Components.FindComponent<AI_CurveFollowComponent>() != null);
+
+            smart.pTickPauseBeforeRegister = 0.5f;
+            smart.pSpawnDuration = 2;
+            smart.pIsActive = true;
+            TestGame.Step(0.5f);
+            Assert.False(spawner.SpawnEnabled);
+            TestGame.Step(1.5f);
+            Assert.True(spawner.SpawnEnabled);
+            Assert.Equal(new Vector2(7, 7), spawner.Position);
+            Assert.Equal(3, spawned());
+            TestGame.Step(0.6f);
+
+            Assert.False(spawner.SpawnEnabled);
+            Assert.False(smart.pIsActive);
+            Assert.Equal(0, spawner.CurrentSpawnCount);
+        }
+
+        [Fact]
         public void TheBeetleLevelRunsItsWavesAndItsBossesLeadToTheSquidLevel()
         {
             StartCampaign(false);
