@@ -381,49 +381,22 @@ namespace StarterGame2D.Tests
             Assert.IsType<GuiGameOverScreen>(TestGame.Screen);
         }
 
-        [Fact]
-        public void TheSquidLevelsBossLeadsToTheRobotLevel()
+        [Theory]
+        [InlineData(LevelManagerComponent.LEVELMANAGER_STATE.SQUID_LEVEL, 137, 1, 3, LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL)]
+        [InlineData(LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL, 118, 4, 2, LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL)]
+        [InlineData(LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL, 73, 2, 2, LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL)]
+        public void ALevelsWavesRunToItsBossesWhoseEndLeadsToTheNextLevel(LevelManagerComponent.LEVELMANAGER_STATE level, int bossWave, int bosses, int wavesToEnd, LevelManagerComponent.LEVELMANAGER_STATE nextLevel)
         {
             StartCampaign(false);
-            JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.SQUID_LEVEL);
-            TestGame.StepWaves(137);
-            Assert.Single(LevelManagerComponent.activeEnemies);
+            JumpToLevel(level);
+            TestGame.StepWaves(bossWave);
+            Assert.Equal(bosses, LevelManagerComponent.activeEnemies.Count);
 
             KillActiveEnemies();
-            TestGame.StepWaves(3);
+            TestGame.StepWaves(wavesToEnd);
 
             Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
-            Assert.Equal(LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL, LevelManagerComponent.LevelManagerState);
-        }
-
-        [Fact]
-        public void TheRobotLevelsBossesLeadToTheBeeLevel()
-        {
-            StartCampaign(false);
-            JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL);
-            TestGame.StepWaves(118);
-            Assert.Equal(4, LevelManagerComponent.activeEnemies.Count);
-
-            KillActiveEnemies();
-            TestGame.Step(6.1f);
-
-            Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
-            Assert.Equal(LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL, LevelManagerComponent.LevelManagerState);
-        }
-
-        [Fact]
-        public void TheBeeLevelsBossesLeadToTheBonusLevel()
-        {
-            StartCampaign(false);
-            JumpToLevel(LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL);
-            TestGame.StepWaves(73);
-            Assert.Equal(2, LevelManagerComponent.activeEnemies.Count);
-
-            KillActiveEnemies();
-            TestGame.Step(6.1f);
-
-            Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
-            Assert.Equal(LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL, LevelManagerComponent.LevelManagerState);
+            Assert.Equal(nextLevel, LevelManagerComponent.LevelManagerState);
         }
 
         [Fact]
