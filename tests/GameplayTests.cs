@@ -295,6 +295,7 @@ namespace StarterGame2D.Tests
             TestGame.Step(0.1f);
             Assert.Equal(GameStateComponent.PLAYER_STATE.RESPAWNING, Game.GameState.CURRENT_PLAYER_STATE);
             Assert.Equal(4, Game.GameState.pPlayerLivesRemaining);
+            Assert.Equal("x4", GuiPlay.lives.Text);
             Assert.False(ship.IsRegistered);
             Assert.NotSame(ship, Player);
             Assert.Equal(1, UserStatsCollector.pNumberLivesLostPerLevel);

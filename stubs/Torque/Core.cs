@@ -307,7 +307,11 @@ namespace GarageGames.Torque.Core
 
     public delegate void TorqueEventDelegate<T>(string eventName, T data);
 
-    /// <summary>Events are matched by name; a trigger calls each listener of that name at once.</summary>
+    /// <summary>
+    /// Events are matched by name; a trigger calls each listener of that name at once, the newest
+    /// first: the HUD, made at start-up, redraws the lives that the game state, listening from the
+    /// first game on, has just taken.
+    /// </summary>
     public class TorqueEventManager
     {
         private static TorqueEventManager instance = new TorqueEventManager();
@@ -331,8 +335,10 @@ namespace GarageGames.Torque.Core
 
         public void MgrTriggerEvent<T>(TorqueEvent<T> ev, T data)
         {
-            foreach (KeyValuePair<string, Delegate> listener in listeners.ToArray())
+            KeyValuePair<string, Delegate>[] called = listeners.ToArray();
+            for (int i = called.Length - 1; i >= 0; i--)
             {
+                KeyValuePair<string, Delegate> listener = called[i];
                 TorqueEventDelegate<T> handler = listener.Value as TorqueEventDelegate<T>;
                 if (listener.Key == ev.Name && handler != null) handler(ev.Name, data);
             }
