@@ -348,6 +348,50 @@ namespace StarterGame2D.Tests
             Assert.Equal(0, spawner.CurrentSpawnCount);
         }
 
+        /// <summary>The three nodes of a path, as the scene places them, and an object starting at the first with the given follower.</summary>
+        static T2DSceneObject OnPath(TorqueComponent follower)
+        {
+            TestScene.Add<T2DSceneObject>("testPath0", false);
+            TestScene.Add<T2DSceneObject>("testPath1", false).Position = new Vector2(10, 0);
+            TestScene.Add<T2DSceneObject>("testPath2", false).Position = new Vector2(10, 10);
+            T2DSceneObject owner = new T2DStaticSprite();
+            owner.Components.AddComponent(follower);
+            TorqueObjectDatabase.Instance.Register(owner);
+            return owner;
+        }
+
+        [Fact]
+        public void ABossGoesFromNodeToNodeAndTurnsBackAtTheEndOfItsPath()
+        {
+            TestGame.Start();
+            AI_Level2BossPathFollow path = new AI_Level2BossPathFollow { pPathName = "testPath", pSpeed = 10, pReverseAtEndOfPath = true };
+            T2DSceneObject boss = OnPath(path);
+
+            TestGame.Step(1.5f);
+            Assert.Equal(2, path.pCurrentPathNode);
+            TestGame.Step(0.9f);
+
+            Assert.Equal(1, path.pCurrentPathNode);
+            Assert.True(boss.Physics.VelocityY < 0 && boss.Position.Y > 5);
+        }
+
+        [Fact]
+        public void AtTheEndOfItsPathABossWrapsToNodeZeroWithoutReverseAndAPathFollowerLeavesAfterItsLastCycle()
+        {
+            TestGame.Start();
+            AI_Level2BossPathFollow path = new AI_Level2BossPathFollow { pPathName = "testPath", pSpeed = 10 };
+            T2DSceneObject boss = OnPath(path);
+            TestGame.Step(2.4f);
+            Assert.Equal(0, path.pCurrentPathNode);
+            Assert.True(boss.Physics.VelocityX < 0 && boss.Physics.VelocityY < 0);
+
+            AI_PathFollowComponent follow = new AI_PathFollowComponent { pPathName = "testPath", pSpeed = 10, pReverseAtPathEnd = true, pTimesToCompletePath = 0, pLeaveSceneVelocityY = 50 };
+            T2DSceneObject follower = OnPath(follow);
+            TestGame.Step(2.5f);
+            Assert.Equal(1, follow.pCurrentPathNode);
+            Assert.Equal(new Vector2(0, 50), follower.Physics.Velocity);
+        }
+
         [Fact]
         public void TheBeetleLevelRunsItsWavesAndItsBossesLeadToTheSquidLevel()
         {
@@ -398,6 +442,7 @@ namespace StarterGame2D.Tests
 
             Assert.IsType<GuiStatsLevelSummary>(TestGame.Screen);
             Assert.Equal(nextLevel, LevelManagerComponent.LevelManagerState);
+            Assert.Equal(12, TorqueObjectDatabase.Instance.FindObjects<TorqueObject>().Count(o => o.Name != null && o.Name.Contains("Path")));
         }
 
         [Fact]

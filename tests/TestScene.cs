@@ -125,6 +125,10 @@ namespace StarterGame2D.Tests
             TorqueObjectDatabase.Instance.Register(block);
             Boss("level2BossTemplate", new AI_Level2BossPathFollow { pPathName = "lvl2BossPath", pSpeed = 10, pIsActive = true });
             Spawner("beeBossEnemySpawner1", enemyShot, 1000);
+            foreach (string path in new[] { "lvl2BossPath1Node", "lvl2BossPath2Node", "beeBossPathNode" })
+            {
+                for (int i = 0; i < 4; i++) Add<T2DSceneObject>(path + i, false).Position = new Vector2(i % 3 == 0 ? -40 : 40, i < 2 ? -40 : 40);
+            }
 
             // Bees
             Template<T2DSceneObject>("swarmTemplate", new AI_SwarmingBehaviorComponent { pIsActive = true, pAutoRegisterForTickCallBack = true, pMaxSpeed = 15, pAcceleration = 10, pAccelerationToCenterOfSwarm = 50, pReverseDirectionDistance = 25, pMaxDistToStrayFromCenter = 25, pOnSwarmCueSoundEffectName = "NONE" });

@@ -239,8 +239,10 @@ namespace GarageGames.Torque.Core
         }
 
         /// <summary>
-        /// The last registered T of that name. The scene that would hold the named objects is not in
-        /// the source, so a missing name gets a blank T of that name, registered as a template.
+        /// The last registered T of that name, or null when a plain T2DSceneObject (a path node, a
+        /// template, the level manager: level data) is not there. The scene that would hold the
+        /// visual objects is not in the source, so a missing sprite, scroller, effect or camera gets
+        /// a blank T of that name, registered as a template.
         /// </summary>
         public T FindObject<T>(string name) where T : TorqueObject, new()
         {
@@ -249,6 +251,7 @@ namespace GarageGames.Torque.Core
                 T found = objects[i] as T;
                 if (found != null && found.Name == name) return found;
             }
+            if (typeof(T) == typeof(GarageGames.Torque.T2D.T2DSceneObject)) return null;
             T blank = new T();
             blank.Name = name;
             blank.IsTemplate = true;

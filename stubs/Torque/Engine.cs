@@ -38,13 +38,14 @@ namespace GarageGames.Torque.XNA
 
     /// <summary>
     /// Loads scenes made in the engine's editor. The game's scene is not in the source, so nothing
-    /// is loaded: the objects it would hold come back blank when looked up by name.
+    /// is loaded: the art it would hold comes back blank when looked up by name, and its plain scene
+    /// objects (path nodes, templates) are not found.
     /// </summary>
     public class SceneLoader
     {
         public void Load(string sceneFile)
         {
-            Console.WriteLine("(scene " + sceneFile + " is not in the source: its objects come back blank)");
+            Console.WriteLine("(scene " + sceneFile + " is not in the source: its art comes back blank)");
         }
 
         /// <summary>Takes the scene's objects out of the game.</summary>
