@@ -348,12 +348,18 @@ namespace StarterGame2D.Tests
             Assert.Equal(0, spawner.CurrentSpawnCount);
         }
 
-        /// <summary>The three nodes of a path, as the scene places them, and an object starting at the first with the given follower.</summary>
-        static T2DSceneObject OnPath(TorqueComponent follower)
+        /// <summary>A new game whose scene holds the three nodes of "testPath".</summary>
+        static void StartWithPath()
         {
+            TestGame.Start();
             TestScene.Add<T2DSceneObject>("testPath0", false);
             TestScene.Add<T2DSceneObject>("testPath1", false).Position = new Vector2(10, 0);
             TestScene.Add<T2DSceneObject>("testPath2", false).Position = new Vector2(10, 10);
+        }
+
+        /// <summary>An object at the path's first node, moved by the given follower.</summary>
+        static T2DSceneObject OnPath(TorqueComponent follower)
+        {
             T2DSceneObject owner = new T2DStaticSprite();
             owner.Components.AddComponent(follower);
             TorqueObjectDatabase.Instance.Register(owner);
@@ -363,7 +369,7 @@ namespace StarterGame2D.Tests
         [Fact]
         public void ABossGoesFromNodeToNodeAndTurnsBackAtTheEndOfItsPath()
         {
-            TestGame.Start();
+            StartWithPath();
             AI_Level2BossPathFollow path = new AI_Level2BossPathFollow { pPathName = "testPath", pSpeed = 10, pReverseAtEndOfPath = true };
             T2DSceneObject boss = OnPath(path);
 
@@ -378,7 +384,7 @@ namespace StarterGame2D.Tests
         [Fact]
         public void AtTheEndOfItsPathABossWrapsToNodeZeroWithoutReverseAndAPathFollowerLeavesAfterItsLastCycle()
         {
-            TestGame.Start();
+            StartWithPath();
             AI_Level2BossPathFollow path = new AI_Level2BossPathFollow { pPathName = "testPath", pSpeed = 10 };
             T2DSceneObject boss = OnPath(path);
             TestGame.Step(2.4f);
