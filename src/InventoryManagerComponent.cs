@@ -71,8 +71,8 @@ namespace StarterGame2D
          /// <returns>The item Name at the specified inventory position.</returns>
         public string doGetItemNameByPosition(int index)
         {
-            // Throws for index -1 or past the list end, so prop_currentlySelectedItemName fails
-            // while nothing is selected.
+            // Throws for index -1 or past the list end; prop_currentlySelectedItemName does not
+            // ask while nothing is selected.
             return inventoryItemsList[index].prop_itemName;
         }
 
@@ -101,7 +101,7 @@ namespace StarterGame2D
         int currentItemSelectedIndex = INVENTORY_EMPTY_INDEX;
         /// <summary>
         /// Starts at 1 and rises by one per new item, so it is always one more than the item count;
-        /// the extra slot is the index wrap range.
+        /// the extra slot is the empty selection, so the selection cycles through -1 and every item.
         /// </summary>
         int maxInventoryCapacity = 1;  //can be set to whatever value you like
         PLAYER_INVENTORY_STATE playerInventoryState = PLAYER_INVENTORY_STATE.EMPTY; //default
@@ -116,7 +116,7 @@ namespace StarterGame2D
 
         public string prop_currentlySelectedItemName
         {
-            get { return doGetItemNameByPosition(currentItemSelectedIndex); }
+            get { return currentItemSelectedIndex == INVENTORY_EMPTY_INDEX ? null : doGetItemNameByPosition(currentItemSelectedIndex); }
         }
 
         public int prop_inventoryItemsCount
@@ -145,11 +145,11 @@ namespace StarterGame2D
         
         public void doSelectNextInventoryItem()
         {
-            // Wraps to 0 after the last slot; because the capacity exceeds the item count by one,
-            // the last index can point past the list.
-            if (currentItemSelectedIndex + 1 >= maxInventoryCapacity)
+            // Wraps to the empty selection after the last item; the capacity exceeds the item count
+            // by one, that empty slot.
+            if (currentItemSelectedIndex + 1 >= maxInventoryCapacity - 1)
             {
-                currentItemSelectedIndex = 0;
+                currentItemSelectedIndex = INVENTORY_EMPTY_INDEX;
             }
             else
             {
@@ -164,10 +164,10 @@ namespace StarterGame2D
 
         public void doSelectPreviousInventoryItem()
         {
-            // Below zero wraps to capacity minus one, the slot just past the final item.
-            if (currentItemSelectedIndex - 1 < 0)
+            // Below the empty selection wraps to capacity minus two, the final item.
+            if (currentItemSelectedIndex - 1 < INVENTORY_EMPTY_INDEX)
             {
-                currentItemSelectedIndex = maxInventoryCapacity - 1;
+                currentItemSelectedIndex = maxInventoryCapacity - 2;
             }
             else
             {
@@ -258,6 +258,8 @@ namespace StarterGame2D
         {
 
             InventoryItemComponent inventoryItem = doGetInventoryItemByName(itemName);
+            // Its position, or -1 when it is not held.
+            int removedItemIndex = inventoryItemsList.IndexOf(inventoryItem);
 
             // If we found it
             if (inventoryItem != null)
@@ -268,8 +270,13 @@ namespace StarterGame2D
                 maxInventoryCapacity--;
             }
 
-            // The selection steps back even when no item was found, and drops to -1 when it was at
-            // 0.
+            // An unknown item, or one after the selection, leaves the selection on its item.
+            if (removedItemIndex < 0 || removedItemIndex > currentItemSelectedIndex)
+            {
+                return;
+            }
+
+            // Otherwise the selection steps back, and drops to -1 when it was at 0.
             if (currentItemSelectedIndex - 1 >= 0)
             {
                 currentItemSelectedIndex--;

@@ -495,6 +495,12 @@ namespace StarterGame2D.Tests
             inventory.doSelectNextInventoryItem();
             Assert.Equal("laser", inventory.prop_currentlySelectedItemName);
             Assert.Same(laser, Player.Components.FindComponent<WeaponDefinitionComponent>().pProjectileTemplate);
+
+            // Past the last item is the empty selection; before it, the last item again.
+            inventory.doSelectNextInventoryItem();
+            Assert.Equal(-1, inventory.prop_currentItemSelectedIndex);
+            inventory.doSelectPreviousInventoryItem();
+            Assert.Equal("laser", inventory.prop_currentlySelectedItemName);
         }
     }
 }
