@@ -109,9 +109,15 @@ namespace StarterGame2D
         /// <param name="obj">Object to copy to.  Will be down-castable to a component of the same type.</param>
         public override void CopyTo(TorqueComponent obj)
         {
-            // Only the base data is copied, so clones get default item count, capacity, names and
-            // template rather than the source values.
+            // Clones carry the source's item count, capacity, names, event and template.
             base.CopyTo(obj);
+            InventoryItemComponent copy = (InventoryItemComponent)obj;
+            copy.prop_itemCount = itemCount;
+            copy.prop_itemCapacity = itemCapacity;
+            copy.prop_itemName = itemName;
+            copy.prop_useItemEventName = useItemEventName;
+            copy.prop_useItemEventData = useItemEventData;
+            copy.prop_projectileTemplate = projectileTemplate;
         }
 
         /// <summary>

@@ -481,10 +481,10 @@ namespace StarterGame2D.Tests
             T2DSceneObject laser = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("playerLaser");
             T2DResolveCollisionDelegate resolve = null;
             T2DCollisionMaterial material = new T2DCollisionMaterial();
+            T2DSceneObject template = TestScene.Template<T2DStaticSprite>("laserPickUp", new InventoryItemComponent { prop_itemName = "laser", prop_itemCount = 2, prop_itemCapacity = 3, prop_projectileTemplate = laser });
             for (int i = 0; i < 2; i++)
             {
-                T2DSceneObject pickUp = new T2DStaticSprite();
-                pickUp.Components.AddComponent(new InventoryItemComponent { prop_itemName = "laser", prop_itemCount = 2, prop_itemCapacity = 3, prop_projectileTemplate = laser });
+                T2DSceneObject pickUp = (T2DSceneObject)template.Clone();
                 TorqueObjectDatabase.Instance.Register(pickUp);
                 InventoryManagerComponent.doAddItemToInventory(pickUp, Player, new T2DCollisionInfo(), ref resolve, ref material);
                 Assert.True(pickUp.MarkForDelete);
