@@ -113,22 +113,21 @@ namespace StarterGame2D
 
 
         /// <summary>
-        /// The event data names a template to look up; the laser template is only looked up when
-        /// one is already assigned, and a failed lookup replaces the current template before
-        /// firing.
+        /// The event data, when given, names a template to look up; the laser template is only looked up when
+        /// one is already assigned, and a failed lookup keeps the current template.
         /// </summary>
         protected void doFireWeaponEventHandler(string eventName, string projectileTemplateName)
         {
 			// Assume this is for the player or a friendly NPC
             if (projectileTemplateName != null && this.isDualForwardFireEnabled)
             {
-                projectileTemplate = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>(projectileTemplateName);
+                projectileTemplate = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>(projectileTemplateName) ?? projectileTemplate;
             
             }
 			// Assume this is for a laser-wielding boss
-            else if (this.projectileTemplateLaser != null && !this.isDualForwardFireEnabled)
+            else if (projectileTemplateName != null && this.projectileTemplateLaser != null && !this.isDualForwardFireEnabled)
             {
-                projectileTemplateLaser = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>(projectileTemplateName);
+                projectileTemplateLaser = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>(projectileTemplateName) ?? projectileTemplateLaser;
             }
          
             

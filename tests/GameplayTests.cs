@@ -120,11 +120,21 @@ namespace StarterGame2D.Tests
             Assert.Contains(GameConstants.SOUNDEFFECT_PLAYER_SHIP_ROTATE_CUE_REF, TorqueEngineComponent.Instance.SFXDevice.PlayedCueNames);
             Assert.True(Shots().Count >= shots + 10);
             Assert.Equal(180, Shots().Last().Components.FindComponent<ProjectileDefinitionComponent>().pProjectileAngle);
+            shots = Shots().Count;
+            TorqueEventManager.Instance.MgrTriggerEvent(new TorqueEvent<string>("OnFireWeapon"), "noSuchShot");
+            Assert.Equal(shots + 2, Shots().Count);
 
             TestGame.Press(PlayerIndex.One, Buttons.X);
             TestGame.Step(0.5f);
             Assert.False(Player.Components.FindComponent<WeaponDefinitionComponent>().pIsDualForwardFireEnabled);
             Assert.Equal(2, Shots().Last().Components.FindComponent<ProjectileDefinitionComponent>().pDamageAmount);
+            foreach (string name in new[] { null, "noSuchShot" })
+            {
+                shots = Shots().Count;
+                TorqueEventManager.Instance.MgrTriggerEvent(new TorqueEvent<string>("OnFireWeapon"), name);
+                Assert.Equal(shots + 2, Shots().Count);
+                Assert.Equal(2, Shots().Last().Components.FindComponent<ProjectileDefinitionComponent>().pDamageAmount);
+            }
 
             TestGame.Press(PlayerIndex.One, Buttons.B);
             Assert.False(Game.GameState.isAutoFireEnabled);
