@@ -227,7 +227,7 @@ namespace StarterGame2D
                 enumPlayerMovementState = PLAYER_MOVEMENT_STATE.MOVING_SOUTH;
             }
             else if (System.Math.Abs(playerSceneObject.Physics.VelocityX) / stickScalerVelocityX < 0.1f &&
-                     playerSceneObject.Physics.Velocity.Y / stickScalerVelocityY < 0.5f)
+                     playerSceneObject.Physics.Velocity.Y / stickScalerVelocityY < -0.5f)
             {
                 enumPlayerMovementState = PLAYER_MOVEMENT_STATE.MOVING_NORTH;
             }
@@ -236,7 +236,7 @@ namespace StarterGame2D
             {
                 enumPlayerMovementState = PLAYER_MOVEMENT_STATE.MOVING_EAST;
             }
-            else if (playerSceneObject.Physics.Velocity.X / stickScalerVelocityX < 0.5f &&
+            else if (playerSceneObject.Physics.Velocity.X / stickScalerVelocityX < -0.5f &&
                      System.Math.Abs(playerSceneObject.Physics.VelocityY) / stickScalerVelocityY < 0.1f)
             {
                 enumPlayerMovementState = PLAYER_MOVEMENT_STATE.MOVING_WEST;

@@ -108,6 +108,13 @@ namespace StarterGame2D.Tests
         public void TheSticksMoveAndTurnTheShipAndAutofireShootsTheSelectedWeapon()
         {
             StartCampaign();
+            foreach (Vector2 lightPush in new[] { new Vector2(0, -0.3f), new Vector2(0.3f, 0) })
+            {
+                // A light push south or east is no move north or west: the ship keeps its still frame.
+                GamePad.SetThumbSticks(PlayerIndex.One, lightPush, Vector2.Zero);
+                TestGame.Step(0.2f);
+                Assert.Equal(0, ((T2DAnimatedSprite)Player).CurrentFrame);
+            }
             int shots = Shots().Count;
             TorqueEngineComponent.Instance.SFXDevice.PlayedCueNames.Clear();
 
