@@ -200,6 +200,8 @@ namespace StarterGame2D
             t.pCameraShakeDuration = this.pCameraShakeDuration;
 
             t.pGamePadRumbleEnabled = this.pGamePadRumbleEnabled;
+
+            t.pIsDamageable = this.pIsDamageable;
         }
 
         /// <summary>

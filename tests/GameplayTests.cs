@@ -240,6 +240,14 @@ namespace StarterGame2D.Tests
             Assert.Equal("100", GuiPlay.playerScore.Text);
             Assert.False(enemy.IsRegistered);
             Assert.Empty(LevelManagerComponent.activeEnemies);
+
+            // A clone of a template that takes no damage takes none either.
+            DestructableObjectComponent armour = TestScene.Health(2, 100);
+            armour.pIsDamageable = false;
+            T2DSceneObject armoured = (T2DSceneObject)TestScene.Template<T2DAnimatedSprite>("armouredTemplate", armour, TestScene.Kind("objEnemy")).Clone();
+            TorqueObjectDatabase.Instance.Register(armoured);
+            Hit(armoured);
+            Assert.Equal(2, armoured.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth);
         }
 
         [Fact]
