@@ -204,8 +204,8 @@ namespace StarterGame2D
             // and after game over.
             if (Game.GameState.CURRENT_PLAYER_STATE == PLAYER_STATE.ACTIVE)
             {
-                // Bonus lives are checked only when the new total passes the current threshold.
-                if (playerTotalScore + updateValue > nextraLifePointValue)
+                // Bonus lives are checked only when the new total reaches the current threshold.
+                if (playerTotalScore + updateValue >= nextraLifePointValue)
                 {
                     doSetCalcExtraLivesUpdate(updateValue);
                 }

@@ -355,9 +355,8 @@ namespace StarterGame2D
                     damageSourceObject.Physics.Velocity = new Vector2(0.0f, 0.0f);
 
                     bool tmpIsSwarmLocked = false;
-                    // The swarm lock is read from the victim, not from the source, when deciding
-                    // whether the source is deleted.
-                    AI_SwarmingBehaviorComponent tmpAISwarmComp = victimObject.Components.FindComponent<AI_SwarmingBehaviorComponent>();
+                    // The source's own swarm lock decides whether the source is deleted.
+                    AI_SwarmingBehaviorComponent tmpAISwarmComp = damageSourceObject.Components.FindComponent<AI_SwarmingBehaviorComponent>();
                     if (tmpAISwarmComp != null)
                     {
                         tmpIsSwarmLocked = tmpAISwarmComp.isLocked;

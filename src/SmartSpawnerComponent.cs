@@ -192,6 +192,8 @@ namespace StarterGame2D
 
             if (autoRecycle) 
             {
+                // The spawner registered at activation goes with its owner.
+                spawner.MarkForDelete = true;
                 spawner = null;
             }
 

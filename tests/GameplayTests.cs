@@ -298,7 +298,7 @@ namespace StarterGame2D.Tests
             int effects = TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DParticleEffect>().Count;
 
             Game.GameState.addScoreValueToCurrentScore(10000);
-            Assert.Equal(5, Game.GameState.pPlayerLivesRemaining);
+            Assert.Equal(6, Game.GameState.pPlayerLivesRemaining);
             Game.GameState.addScoreValueToCurrentScore(100);
             Assert.Equal(6, Game.GameState.pPlayerLivesRemaining);
             Assert.Equal("x6", GuiPlay.lives.Text);
