@@ -35,11 +35,11 @@ namespace StarterGame2D.UI
 
             GUIButtonStyle lButtonStyle = new GUIButtonStyle();
             lButtonStyle.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_36_RESOURCE_REF  ;
-            lButtonStyle.TextColor[CustomColor.Base] = GuiConstants.GUI_MENU_ITEM_BASE_COLOR ;
-            lButtonStyle.TextColor[CustomColor.Selected] = GuiConstants.GUI_MENU_ITEM_SELECTED ;
-            lButtonStyle.TextColor[CustomColor.NonFocus] = GuiConstants.GUI_MENU_ITEM_NONFOCUS    ;
-            lButtonStyle.TextColor[CustomColor.Focus] = GuiConstants.GUI_MENU_ITEM_FOCUS  ;
-            lButtonStyle.Alignment = TextAlignment.Center  ;
+            lButtonStyle.TextColor[CustomColor.Color0] = GuiConstants.GUI_MENU_ITEM_BASE_COLOR ;
+            lButtonStyle.TextColor[CustomColor.Color1] = GuiConstants.GUI_MENU_ITEM_SELECTED ;
+            lButtonStyle.TextColor[CustomColor.Color2] = GuiConstants.GUI_MENU_ITEM_NONFOCUS    ;
+            lButtonStyle.TextColor[CustomColor.Color3] = GuiConstants.GUI_MENU_ITEM_FOCUS  ;
+            lButtonStyle.Alignment = TextAlignment.JustifyCenter  ;
             lButtonStyle.Focusable = true;
 
             GUIButton lButton;
