@@ -69,6 +69,7 @@ namespace StarterGame2D.UI
             doCreateTotalHitsCounterLabel();
             doCreateAccuracyCalcLabel();
             doCreateNumberOfDeathsLabel();
+            doCreateCampaignCompletionBonusScore();
             doCreateGamerFinalScoreLabel();
             Game.doCleanMemory();
             Game._myGame.doWait();
@@ -152,7 +153,7 @@ namespace StarterGame2D.UI
             totalDeathsCounter.Visible = true;
             totalDeathsCounter.Folder = this;
 
-            // This label gets no text, because the method that sets it is never called.
+            // Filled on wake with the x2 bonus that the wake applies to the score.
             campaignCompletionBonus = new GUIText();
             campaignCompletionBonus.Style = textStyle;
             campaignCompletionBonus.Position = new Vector2(200.0f, 500.0f);
