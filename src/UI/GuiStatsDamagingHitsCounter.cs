@@ -26,7 +26,7 @@ namespace StarterGame2D.UI
             this.Style = labelStyle;
             this.Position = new Vector2(60.0f, 670.0f);
             this.Text = String.Format(hitsLabel + "0");
-            this.Name = String.Format("GuiScoreLabel");
+            this.Name = String.Format("GuiHitsCounterLabel");
             this.Visible = true;
             this.Folder = ownerFolder;
         }

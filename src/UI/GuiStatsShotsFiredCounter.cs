@@ -33,7 +33,7 @@ namespace StarterGame2D.UI
             Text = shotsLabel + "0";
 
             // Parent/Child Name
-            Name = "GuiScoreLabel";
+            Name = "GuiShotsCounterLabel";
             Visible = true;
             Folder = ownerFolder;
                        
