@@ -87,7 +87,10 @@ namespace StarterGame2D.UI
             // Remove health bar control from scene
             healthBarBitMap.Visible = false;
             Visible = false;
-            // Clearing the folder and marking for delete removes the control from the play GUI.
+            // Clearing the folder and marking for delete removes the control and its bitmap from
+            // the play GUI.
+            healthBarBitMap.Folder = null;
+            healthBarBitMap.MarkForDelete = true;
             Folder = null;
             MarkForDelete = true;
         }
