@@ -460,7 +460,7 @@ namespace StarterGame2D.Tests
         [Theory]
         [InlineData(LevelManagerComponent.LEVELMANAGER_STATE.SQUID_LEVEL, 137, 1, 3, LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL)]
         [InlineData(LevelManagerComponent.LEVELMANAGER_STATE.ROBOT_LEVEL, 118, 4, 2, LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL)]
-        [InlineData(LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL, 73, 2, 2, LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL)]
+        [InlineData(LevelManagerComponent.LEVELMANAGER_STATE.BEE_LEVEL, 73, 1, 2, LevelManagerComponent.LEVELMANAGER_STATE.CAMPAIGN_BONUS_LEVEL)]
         public void ALevelsWavesRunToItsBossesWhoseEndLeadsToTheNextLevel(LevelManagerComponent.LEVELMANAGER_STATE level, int bossWave, int bosses, int wavesToEnd, LevelManagerComponent.LEVELMANAGER_STATE nextLevel)
         {
             StartCampaign(false);

@@ -84,7 +84,6 @@ namespace StarterGame2D.WaveDefinitions
                         BackGroundMusicSoundController.DoSwitchBackGroundMusicState();
                         TorqueEventManager.Instance.MgrTriggerEvent<string>(Game.GameState.pOnLevelStatusUpdateEvent, GameConstants.LEVEL_TITLE_BEES);
                         beeLevelState = BEE_LEVEL_STATE.BEE_LEVEL_WAVE1;
-                        doSpawnBeeBoss();
                         break;
                     // doInitBeeLevel must run before any queen wave. It loads the curves and
                     // builds both swarm owners, and waves 1 and 2 use those directly without
