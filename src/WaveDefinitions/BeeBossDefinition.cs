@@ -33,11 +33,11 @@ namespace StarterGame2D.WaveDefinitions
             T2DSceneObject newBeeBossSceneObject2 = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("enemyBeeBossLeftAnim").Clone();
             newBeeBossSceneObject2.Position = new Vector2(10, 0);
 
-            ((T2DAnimatedSprite)newBeeBossSceneObject).AnimationPaused = true;
+            ((T2DAnimatedSprite)newBeeBossSceneObject2).AnimationPaused = true;
             // The second half is the same left-facing template, mirrored so that the pair faces
             // opposite ways.
             newBeeBossSceneObject2.FlipX = true;
-            ((T2DAnimatedSprite)newBeeBossSceneObject).AnimationPaused = true;
+            ((T2DAnimatedSprite)newBeeBossSceneObject2).AnimationPaused = true;
             ((T2DAnimatedSprite)newBeeBossSceneObject2).AnimationData.AnimationDuration = 3.00f;
             ((T2DAnimatedSprite)newBeeBossSceneObject2).OnFrameChange = CollisionSwapingAnimation.pDoFrameChange;
             LevelManagerComponent.activeEnemies.Add(newBeeBossSceneObject2);
