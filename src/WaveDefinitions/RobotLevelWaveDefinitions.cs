@@ -788,8 +788,8 @@ namespace StarterGame2D.WaveDefinitions
             deployMountSceneObj = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>(ROBOT_MOUNT_TEMPLATE).Clone() as T2DSceneObject;
             T2DLinkPointComponent deployMountLinkPointComponent = deployMountSceneObj.Components.FindComponent<T2DLinkPointComponent>();
 
-            // Width 204 matches 34 columns times 6 units, but the link points below divide y by
-            // 36, not 34.
+            // Width 204 matches 34 columns times 6 units, and the link points below divide y by
+            // 34.
             deployMountSceneObj.Size = new Vector2(204, 54);
             deployMountSceneObj.Position = new Vector2(-60, -60);
 
@@ -955,9 +955,9 @@ namespace StarterGame2D.WaveDefinitions
                     }
 
 
-                   // Dividing by 36 here spaces 34 columns over about 94 percent of the mount
-                   // width instead of all of it.
-                   deployMountLinkPointComponent.AddLinkPoint("linkPoint" + y + "-" + x, new Vector2((float)y / 36, (float)(-x) / 9), deployMountSceneObj.Rotation);
+                   // y is divided by the 34 columns, as the retro and defense blocks divide by
+                   // their own column counts.
+                   deployMountLinkPointComponent.AddLinkPoint("linkPoint" + y + "-" + x, new Vector2((float)y / 34, (float)(-x) / 9), deployMountSceneObj.Rotation);
                     deployBlocks.Mount(deployMountSceneObj, "linkPoint" + y + "-" + x, true);
        
                 }
