@@ -215,8 +215,9 @@ namespace StarterGame2D
 		private void doFollowByPostionOverTime()
 		{
 
-			float lX = 0; 
-			float lY = 0;
+			// An axis whose curve is null keeps its current value.
+			float lX = sceneObjectFollowingCurve.Position.X; 
+			float lY = sceneObjectFollowingCurve.Position.Y;
 
 			if (activeCurveX != null)
 			{
@@ -235,7 +236,6 @@ namespace StarterGame2D
 					lY = activeCurveY.Evaluate(timeAliveTick) + startPosY + timeAliveTick * yPositionSlopeOverTime;
 			}
 		
-			// An axis whose curve is null is set to 0 rather than keeping its current value.
 			sceneObjectFollowingCurve.Position = new Vector2(lX, lY); 
 		}
 

@@ -416,6 +416,7 @@ namespace StarterGame2D
             move.pYMoveSize = yMoveSize;
             move.pXMoveSize = xMoveSize;
             move.pMaxLiveTime = maxLiveTime;
+            move.pMaxElapsedTime = maxElapsedTime;
 
             move.pMoveArrayDown = moveArrayDown;
             move.pMoveArrayUp = moveArrayUp;

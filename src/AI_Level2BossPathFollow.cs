@@ -102,8 +102,11 @@ namespace StarterGame2D
 
             elapsedTime = elapsedTime + dt;
 
+            // An inactive tick, or one more than pathCheckDuration after the last step, restarts
+            // the timer, so the path is followed again from the next active tick.
             if (!isActive || elapsedTime > pathCheckDuration)
             {
+                elapsedTime = 0;
                 return;
             }
 

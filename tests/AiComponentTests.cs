@@ -1,0 +1,71 @@
+using System.Linq;
+using GarageGames.Torque.Core;
+using GarageGames.Torque.T2D;
+using GarageGames.Torque.XNA;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace StarterGame2D.Tests
+{
+    public class AiComponentTests
+    {
+        /// <summary>A live object of the scene holding the given components.</summary>
+        static T Live<T>(Vector2 position, params TorqueComponent[] components) where T : T2DSceneObject, new()
+        {
+            T obj = new T { Position = position };
+            foreach (TorqueComponent component in components) obj.Components.AddComponent(component);
+            TorqueObjectDatabase.Instance.Register(obj);
+            return obj;
+        }
+
+        [Fact]
+        public void ACurveFollowerByPositionKeepsTheAxisThatHasNoCurve()
+        {
+            TestGame.Start();
+            T2DSceneObject beetle = Live<T2DStaticSprite>(new Vector2(5, 7),
+                new AI_CurveFollowComponent { pIsActive = true, pAddTickCallBackOnRegister = true, pFollowByPosition = true, pActiveCurveX = new Curve(), pXPositionSlopeOverTime = 1 });
+
+            TestGame.Step(0.4f);
+
+            Assert.True(beetle.Position.X > 5);
+            Assert.Equal(7, beetle.Position.Y);
+        }
+
+        [Fact]
+        public void ACloneOfADigitalMoveTemplateStepsItsGridOnTheTemplatesInterval()
+        {
+            TestGame.Start();
+            T2DSceneObject cell = new T2DStaticSprite();
+            T2DSceneObject template = new T2DStaticSprite { IsTemplate = true };
+            template.Components.AddComponent(new AI_DigitalMove
+            {
+                pEnemyArray = new T2DSceneObject[,] { { cell } }, pMaxElapsedTime = 1, pYMoveSize = 1, pMaxLiveTime = 100,
+                pEnemyMoveTypeStateEnum = AI_DigitalMove.DIGITAL_MOVE_TYPES_ENUM.MOVE_DOWN_ROW_BY_ROW_BOTTOM_TO_TOP
+            });
+            TorqueObjectDatabase.Instance.Register(template.Clone());
+
+            TestGame.Step(0.5f);
+            Assert.Equal(0, cell.Position.Y);
+            TestGame.Step(0.6f);
+            Assert.Equal(1, cell.Position.Y);
+        }
+
+        [Fact]
+        public void ABossSwitchedOffForAWhileFollowsItsPathAgainOnceSwitchedOn()
+        {
+            TestGame.Start();
+            TestScene.Add<T2DSceneObject>("aiPath0", false);
+            TestScene.Add<T2DSceneObject>("aiPath1", false).Position = new Vector2(10, 0);
+            AI_Level2BossPathFollow path = new AI_Level2BossPathFollow { pPathName = "aiPath", pSpeed = 10 };
+            T2DSceneObject boss = Live<T2DStaticSprite>(Vector2.Zero, path);
+
+            path.pIsActive = false;
+            TestGame.Step(0.5f);
+            path.pIsActive = true;
+            TestGame.Step(0.5f);
+
+            Assert.Equal(1, path.pCurrentPathNode);
+            Assert.Equal(new Vector2(10, 0), boss.Physics.Velocity);
+        }
+    }
+}
