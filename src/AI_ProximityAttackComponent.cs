@@ -20,8 +20,9 @@ namespace StarterGame2D
         T2DSceneObject sourceSceneObject, targetObject;
         int attackRange;
         /// <summary>
-        /// Firing starts enabled while facing the player starts disabled; doUpdateAttack only
-        /// shoots when both are true.
+        /// Firing starts enabled while facing the player starts disabled; doUpdateAttack shoots
+        /// when firing is enabled, and turns the sprite for a long range shot only when facing the
+        /// player is enabled too.
         /// </summary>
         bool isAttackInProgress, facePlayer, fireEnabled=true;
 
@@ -119,8 +120,8 @@ namespace StarterGame2D
             // increment last shot
             deltaLastShotTime += dt;
             // Cooldown check comes before the state check, so a respawning player only clears the
-            // target once the cooldown has elapsed.
-            if (fireRate > deltaLastShotTime)
+            // target once the cooldown has elapsed. An inactive enemy neither aims nor fires.
+            if (!isActive || fireRate > deltaLastShotTime)
                 return;
 
             // While the player respawns or the game is over the target is dropped, so no shots
@@ -249,9 +250,8 @@ namespace StarterGame2D
                 // calculate adjusted fire angle from random factor
                 angle = doAdjustAccuracy(angle);
 
-                // Both flags must be set for any attack; otherwise the cooldown keeps growing but
-                // nothing fires.
-                if( facePlayer && fireEnabled)
+                // With firing off the cooldown keeps growing but nothing fires.
+                if( fireEnabled)
                 {
                     // In range, the enemy aims its weapon angle and fires without turning its
                     // body.
@@ -272,7 +272,8 @@ namespace StarterGame2D
                     else if (rand.Next(1, 1000) <= 1)
                     {
                         // point
-                        sourceSceneObject.Rotation = angle;
+                        if (facePlayer)
+                            sourceSceneObject.Rotation = angle;
                         
                         // reset time since last shot
                         deltaLastShotTime = 0;
@@ -280,7 +281,7 @@ namespace StarterGame2D
                         WeaponDefinitionComponent weaponObject = Owner.Components.FindComponent<WeaponDefinitionComponent>();
                         // Out of range there is still roughly a one in a thousand chance per
                         // eligible tick of a long range shot; this branch also rotates the sprite
-                        // to face the player.
+                        // to face the player when facing the player is enabled.
                         weaponObject.pWeaponAngle = angle;
                         // specify that attack is now in process
                         isAttackInProgress = true;
@@ -324,8 +325,9 @@ namespace StarterGame2D
 
 
         /// <summary>
-        /// Scales the angle by a random factor in [accuracy/100, 0.99]; with accuracy 50 and angle
-        /// 90, the result lies between 45 and 89.1.
+        /// Turns the angle to one side or the other by the part of a random factor in
+        /// [accuracy/100, 0.99] that falls short of 1, times 45 degrees; with accuracy 50 the
+        /// result lies within 22.5 degrees of the angle, whatever the angle.
         /// </summary>
         float doAdjustAccuracy(float angle)
         {
@@ -337,7 +339,7 @@ namespace StarterGame2D
             // accuracy of 100 or more throws ArgumentOutOfRangeException.
             float accuracyFactor = rand.Next((int)accuracy, 100) / 100.0f;
 
-            return angle*accuracyFactor;
+            return angle + (1.0f - accuracyFactor) * (rand.Next(2) == 0 ? -45.0f : 45.0f);
         }
 
         /// <summary>

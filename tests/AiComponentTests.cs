@@ -67,5 +67,31 @@ namespace StarterGame2D.Tests
             Assert.Equal(1, path.pCurrentPathNode);
             Assert.Equal(new Vector2(10, 0), boss.Physics.Velocity);
         }
+
+        [Fact]
+        public void AProximityAttackerWithDefaultSettingsFiresNearThePlayersBearingUntilSwitchedOff()
+        {
+            TestGame.Start();
+            T2DSceneObject player = Live<T2DStaticSprite>(new Vector2(-1, -10));
+            Game.GameState.pActivePlayer = player;
+            Game.GameState.CURRENT_PLAYER_STATE = GameStateComponent.PLAYER_STATE.ACTIVE;
+            WeaponDefinitionComponent weapon = new WeaponDefinitionComponent { pProjectileTemplate = TestScene.Projectile("aiShot", "objPlayer", 1), pOnFireWeaponEventName = "aiFire" };
+            AI_ProximityAttackComponent attack = new AI_ProximityAttackComponent { pAttackRange = 20 };
+            T2DSceneObject enemy = Live<T2DStaticSprite>(Vector2.Zero, weapon, attack);
+            float bearing = T2DVectorUtil.AngleFromTarget(enemy.Position, player.Position);
+            System.Func<int> shots = () => TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DSceneObject>()
+                .Count(o => !o.IsTemplate && o.Components.FindComponent<ProjectileDefinitionComponent>() != null);
+
+            for (int i = 0; i < 10; i++)
+            {
+                TestGame.Step(0.03f);
+                Assert.InRange(weapon.pWeaponAngle, bearing - 45, bearing + 45);
+            }
+            Assert.Equal(20, shots());
+
+            attack.pIsActive = false;
+            TestGame.Step(0.5f);
+            Assert.Equal(20, shots());
+        }
     }
 }
