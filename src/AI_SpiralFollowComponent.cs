@@ -186,20 +186,22 @@ public bool pFollowByPosition
         
             Vector2 pos;
             pos = new Vector2();
+            // The angle counts degrees; the trig and the exponent take it in radians.
+            double radians = angle * Math.PI / 180.0;
             if (rotateClockWise)
             {
-              // The magnitude is e^(pExponentScaler*angle). With 0.1 and angle 10 that is about
-              // 2.72, and near 359 about 3.9e15, before the angle wraps and it falls back to 1.
-              pos.X = (float)(xOrigin + ((float)Math.Exp(exponentScaler * angle) * (float)Math.Cos(angle)));
-              pos.Y = (float)(yOrigin + ((float)Math.Exp(exponentScaler * angle) * Math.Sin(angle)));
+              // The magnitude is e^(pExponentScaler*radians). With 0.1 it grows from 1 to about
+              // 1.87 near 359 degrees, before the angle wraps and it falls back to 1.
+              pos.X = (float)(xOrigin + ((float)Math.Exp(exponentScaler * radians) * (float)Math.Cos(radians)));
+              pos.Y = (float)(yOrigin + ((float)Math.Exp(exponentScaler * radians) * Math.Sin(radians)));
              
 
             }
             else
             {
                 // Swapping sin and cos mirrors the path across the line y = x.
-                pos.X = (float)(xOrigin + ((float)Math.Exp(exponentScaler * angle) * (float)Math.Sin(angle)));
-                pos.Y = (float)(yOrigin + ((float)Math.Exp(exponentScaler * angle) * Math.Cos(angle)));
+                pos.X = (float)(xOrigin + ((float)Math.Exp(exponentScaler * radians) * (float)Math.Sin(radians)));
+                pos.Y = (float)(yOrigin + ((float)Math.Exp(exponentScaler * radians) * Math.Cos(radians)));
             }
 
             SceneObject.Rotation = T2DVectorUtil.AngleFromVector(pos);
@@ -215,8 +217,9 @@ public bool pFollowByPosition
             radiusUsed = radiusUsed + radiusScaler   ; 
             Vector2 newPos;
             newPos = new Vector2();
-            newPos.X = (float)Math.Cos(angle) * radiusUsed;
-            newPos.Y = (float)Math.Sin(angle) * radiusUsed;
+            // The angle counts degrees; the trig takes it in radians.
+            newPos.X = (float)Math.Cos(angle * Math.PI / 180.0) * radiusUsed;
+            newPos.Y = (float)Math.Sin(angle * Math.PI / 180.0) * radiusUsed;
       
             SceneObject.Physics.Velocity = newPos;
            

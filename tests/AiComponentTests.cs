@@ -93,5 +93,21 @@ namespace StarterGame2D.Tests
             TestGame.Step(0.5f);
             Assert.Equal(20, shots());
         }
+
+        [Fact]
+        public void SpiralsTurnTheirHeadingOneDegreePerStepAndTheExponentialOneKeepsItsSpeed()
+        {
+            TestGame.Start();
+            T2DSceneObject arch = Live<T2DStaticSprite>(Vector2.Zero,
+                new AI_SpiralFollowComponent { pIsAcitve = true, pIsArchSpiral = true, pRotateClockwise = true, pMaxTickDt = 0.1f, pAngleRotatePerTick = 1, pRadius = 1, pRadiusScaler = 1 });
+            T2DSceneObject equi = Live<T2DStaticSprite>(Vector2.Zero,
+                new AI_SpiralFollowComponent { pIsAcitve = true, pIsEquiSpiral = true, pRotateClockwise = true, pMaxTickDt = 0.1f, pAngleRotatePerTick = 1, pExponentScaler = 0.1f });
+
+            TestGame.Step(0.15f);
+            Assert.Equal(91f, arch.Rotation, 2);
+            TestGame.Step(20);
+
+            Assert.InRange(equi.Physics.Velocity.Length(), 1, 1.87f);
+        }
     }
 }
