@@ -26,7 +26,7 @@ namespace StarterGame2D
         /// Null when the owner is not a scene object, but registration refuses such owners.
         /// </summary>
         public T2DSceneObject SceneObject { get { return Owner as T2DSceneObject; } }
-        private string ambientSoundEffectCueName;
+        private string ambientSoundEffectCueName = "NONE";
         private Cue onAmbientSoundEffectCue;
         private int playIntervalInSec;
         private int numberOfTimesPlayed;

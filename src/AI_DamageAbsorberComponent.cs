@@ -17,15 +17,15 @@ namespace StarterGame2D
         /// Hit counters start at zero for each instance and are not copied by CopyTo.
         /// </summary>
         private int puffCounter = 0;
-        private int puffEveryXHits;
+        private int puffEveryXHits = 2;
         private int spitEveryXHits = 0;
         private int spitCounter = 0;
         private T2DSceneObject spitObjTemplate;
         private bool applyImpulse; // apply additive velocity from spitting off inaceiva
                                    // else project to target velocity using VelocityFromTarget
         private float rescaleFactor = 1.25f;
-        private string onPuffCueName;
-        private string onMinionSpitCueName;
+        private string onPuffCueName = "NONE";
+        private string onMinionSpitCueName = "NONE";
 
         [TorqueXmlSchemaType(DefaultValue = "2")]
         public int pPuffEveryXHits { get { return puffEveryXHits; } set { puffEveryXHits = value; } }
@@ -120,8 +120,9 @@ namespace StarterGame2D
         {
             spitCounter++;
             // Counts every hit and fires once it reaches spitEveryXHits, then resets to zero. With
-            // a value of 1 or less, every hit spits a minion.
-            if (spitCounter >= spitEveryXHits)
+            // a value of 1 or less, every hit spits a minion. Without a spit template none is
+            // spat.
+            if (spitCounter >= spitEveryXHits && spitObjTemplate != null)
             {
                 // play sound if stated/exist
                 if (onMinionSpitCueName != "NONE" && SoundEffectSoundController.SoundEffectsSoundBank != null)

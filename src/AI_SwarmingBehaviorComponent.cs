@@ -56,7 +56,7 @@ namespace StarterGame2D
 
         private bool isActive;
 
-        private string onSwarmCueSoundEffectName;
+        private string onSwarmCueSoundEffectName = "NONE";
         /// <summary>
         /// This field is static, so every swarm shares one cue, and a second swarm only starts a
         /// sound when none is playing.
@@ -649,8 +649,7 @@ namespace StarterGame2D
         /// </summary>
         private void doPlaySwarmSoundEffect()
         {
-            // The string NONE turns the sound off; a null name gets past this check and reaches
-            // GetCue.
+            // The string NONE, also the field's starting value, turns the sound off.
             if (onSwarmCueSoundEffectName != "NONE")
             {
                 if (SoundEffectSoundController.SoundEffectsSoundBank != null &&

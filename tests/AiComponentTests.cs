@@ -109,5 +109,34 @@ namespace StarterGame2D.Tests
 
             Assert.InRange(equi.Physics.Velocity.Length(), 1, 1.87f);
         }
+
+        [Fact]
+        public void ADamageAbsorberWithoutASpitTemplatePuffsUpOnHitsAndSpitsNothing()
+        {
+            TestGame.Start();
+            T2DSceneObject enemy = Live<T2DAnimatedSprite>(Vector2.Zero, TestScene.Health(5, 100), TestScene.Kind("objEnemy"), new AI_DamageAbsorberComponent());
+            enemy.Size = new Vector2(4, 4);
+            int objects = TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DSceneObject>().Count;
+
+            enemy.Components.FindComponent<DestructableObjectComponent>().doReduceHealth(1);
+            enemy.Components.FindComponent<DestructableObjectComponent>().doReduceHealth(1);
+
+            Assert.Equal(new Vector2(5, 5), enemy.Size);
+            Assert.Equal(objects, TorqueObjectDatabase.Instance.FindRegisteredObjects<T2DSceneObject>().Count);
+        }
+
+        [Fact]
+        public void ASwarmMadeWithoutASoundNamePlaysNoSound()
+        {
+            TestGame.Start();
+            T2DSceneObject[] bees = { new T2DStaticSprite(), new T2DStaticSprite() };
+            Live<T2DSceneObject>(Vector2.Zero, new AI_SwarmingBehaviorComponent { pIsActive = true, pAutoRegisterForTickCallBack = true, pSwarmArray = bees });
+            TorqueEngineComponent.Instance.SFXDevice.PlayedCueNames.Clear();
+
+            TestGame.Step(0.1f);
+
+            Assert.DoesNotContain(null, TorqueEngineComponent.Instance.SFXDevice.PlayedCueNames);
+            Assert.True(bees[0].Physics.Velocity != Vector2.Zero);
+        }
     }
 }
