@@ -229,6 +229,7 @@ namespace StarterGame2D
             aiTypes = EnemyAITypes.SEARCH;
             elapsedTime = 0;
             markedPostion = new Vector2(0, 0);
+            kamakaziWaitTime = 0;
         }
 
         protected override void _RegisterInterfaces(TorqueObject owner)

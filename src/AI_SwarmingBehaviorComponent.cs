@@ -122,18 +122,14 @@ namespace StarterGame2D
             set {  acceleration = value; }
         }
 
-        /// <summary>
-        /// Here the schema default is 50 and the field starts at 15, while pMaxSpeed shows the
-        /// reverse, so which value applies depends on whether the schema default is loaded.
-        /// </summary>
-        [TorqueXmlSchemaType(DefaultValue = "50")]
+        [TorqueXmlSchemaType(DefaultValue = "15")]
         public int pAccelerationToCenterOfSwarm 
         { 
             get { return accelerationToCenterOfSwarm; }
             set { accelerationToCenterOfSwarm = value; }
         }
        
-        [TorqueXmlSchemaType(DefaultValue = "15")]
+        [TorqueXmlSchemaType(DefaultValue = "50")]
         public int pMaxSpeed 
         { 
             get { return maxSpeed; }
@@ -188,14 +184,15 @@ namespace StarterGame2D
         public override void CopyTo(TorqueComponent obj)
         {
             base.CopyTo(obj);
-            // Only tuning values are copied; the bee array, pIsActive and the stray distance are
-            // not, so a clone needs pSwarmArray before it registers.
+            // Only tuning values are copied; the bee array and pIsActive are not, so a clone
+            // needs pSwarmArray before it registers.
             AI_SwarmingBehaviorComponent swarmComp = obj as AI_SwarmingBehaviorComponent;
             swarmComp.pAcceleration = acceleration;
             swarmComp.pAccelerationToCenterOfSwarm = accelerationToCenterOfSwarm;
             swarmComp.pAutoRegisterForTickCallBack = autoRegisterForTickCallBack;
             swarmComp.pMaxSpeed = maxSpeed;
             swarmComp.pReverseDirectionDistance = reverseDirectionDistance;
+            swarmComp.pMaxDistToStrayFromCenter = maxDistToStrayFromSwarmCenter;
             swarmComp.pOnSwarmCueSoundEffectName = onSwarmCueSoundEffectName;
         } // CopyTo
 
@@ -416,10 +413,9 @@ namespace StarterGame2D
         {
             for (int i = 0; i < numberOfFlies; i++)
             {
-                // The upper bound is excluded, so the last bee is never picked here at first;
-                // doUpdateNeighbours can still reach it later.
-                beesNeighboursArray[i, 0] = nrand.Next(0, beesArray.Length - 1);
-                beesNeighboursArray[i, 1] = nrand.Next(0, beesArray.Length - 1);
+                // The upper bound is excluded, so any bee up to the last can be picked.
+                beesNeighboursArray[i, 0] = nrand.Next(0, beesArray.Length);
+                beesNeighboursArray[i, 1] = nrand.Next(0, beesArray.Length);
                 
             }
         }
@@ -434,18 +430,18 @@ namespace StarterGame2D
         {
             float calcX = 0;
             float calcY = 0;
-            float calcCalc = 0;
+            float calcCalc = float.MaxValue;
       
-            // If either bee is missing or leaving, the squared distance comes back as 0, which
-            // counts as the nearest of all neighbours.
+            // If either bee is missing or leaving, the squared distance comes back as the largest
+            // float, so it never counts as the nearest neighbour.
             if (beesArray[tick1] != null && beesArray[tick1].IsRegistered && !beesArray[tick1].MarkForDelete
                 && beesArray[tick2]!= null && beesArray[tick2].IsRegistered && !beesArray[tick2].MarkForDelete)
             {
                 calcX = (beesArray[tick1].Position.X - beesArray[tick2].Position.X);
                 calcY = (beesArray[tick1].Position.Y - beesArray[tick2].Position.Y);
+                calcCalc = (calcX * calcX) + (calcY * calcY);
             }
     
-            calcCalc = (calcX * calcX) + (calcY * calcY);
             return (calcCalc);
         }
 
