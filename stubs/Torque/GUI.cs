@@ -26,11 +26,10 @@ namespace GarageGames.Torque.GUI
     {
         ColorBase = 0, ColorHL = 1, ColorNA = 2, ColorSEL = 3, CUSTOM1 = 4,
         Color0 = ColorBase, Color1 = ColorHL, Color2 = ColorNA, Color3 = ColorSEL,
-        DefaultColor = ColorBase, Normal = ColorBase, Base = ColorBase,
-        Selected = ColorHL, NonFocus = ColorNA, Focus = ColorSEL
+        DefaultColor = ColorBase, Normal = ColorBase, Base = ColorBase
     }
 
-    public enum TextAlignment { JustifyLeft, JustifyCenter, CenterCenter, Center = JustifyCenter }
+    public enum TextAlignment { JustifyLeft, JustifyCenter, CenterCenter }
 
     public class CustomColorCollection
     {
