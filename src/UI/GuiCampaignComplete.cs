@@ -30,19 +30,19 @@ namespace StarterGame2D.UI
             this.Bitmap = GuiConstants.GUI_LEVEL_STATS_SUMMARY_MODE_MENU_BITMAP_RESOURCE_REF;
             this.Size = new Vector2(800, 600);
 
-            GUIText opAttachedLabel = new GUIText();
+            GUIText titleLabel = new GUIText();
 
             GUITextStyle labelStyle = new GUITextStyle();
             labelStyle.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_72_RESOURCE_REF;
             labelStyle.TextColor[CustomColor.CUSTOM1] = GuiConstants.GUI_ELECTRIC_BLUE;
             labelStyle.SizeToText = true;
 
-            opAttachedLabel.Style = labelStyle;
-            opAttachedLabel.Position = new Vector2(200.0f, 40.0f);
-            opAttachedLabel.Text = String.Format("YOU WIN!");
-            opAttachedLabel.Name = String.Format("GuiCampaignComplete");
-            opAttachedLabel.Visible = true;
-            opAttachedLabel.Folder = this;
+            titleLabel.Style = labelStyle;
+            titleLabel.Position = new Vector2(200.0f, 40.0f);
+            titleLabel.Text = String.Format("YOU WIN!");
+            titleLabel.Name = String.Format("GuiCampaignComplete");
+            titleLabel.Visible = true;
+            titleLabel.Folder = this;
             // Stat labels are filled on wake rather than here, because totals are final only when
             // the screen is shown.
             this.OnGUIWake = OnLevelStatsSummaryWake;
@@ -209,19 +209,19 @@ namespace StarterGame2D.UI
 
         private void doCreateExiteButton()
         {
-            GUIText opAttachedLabel = new GUIText();
+            GUIText exitLabel = new GUIText();
 
             GUITextStyle labelStyle = new GUITextStyle();
             labelStyle.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_24_RESOURCE_REF;
             labelStyle.TextColor[CustomColor.CUSTOM1] = GuiConstants.GUI_ELECTRIC_BLUE;
             labelStyle.SizeToText = true;
 
-            opAttachedLabel.Style = labelStyle;
-            opAttachedLabel.Position = new Vector2(150.0f, 700.0f);
-            opAttachedLabel.Text = "Press A to return to Main Menu";
-            opAttachedLabel.Name = "GuiGameOverMenuExit";
-            opAttachedLabel.Visible = true;
-            opAttachedLabel.Folder = this;
+            exitLabel.Style = labelStyle;
+            exitLabel.Position = new Vector2(150.0f, 700.0f);
+            exitLabel.Text = "Press A to return to Main Menu";
+            exitLabel.Name = "GuiGameOverMenuExit";
+            exitLabel.Visible = true;
+            exitLabel.Folder = this;
         }
 
     }

@@ -44,18 +44,18 @@ namespace StarterGame2D.UI
 
             #region scorecard title
 
-            GUIText t1 = new GUIText();
-            GUITextStyle s1 = new GUITextStyle();
-            s1.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_72_RESOURCE_REF ;
-            s1.TextColor[CustomColor.Base] = GuiConstants.GUI_ELECTRIC_BLUE ;
-            s1.SizeToText = true;
+            GUIText titleLabel = new GUIText();
+            GUITextStyle titleStyle = new GUITextStyle();
+            titleStyle.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_72_RESOURCE_REF ;
+            titleStyle.TextColor[CustomColor.Base] = GuiConstants.GUI_ELECTRIC_BLUE ;
+            titleStyle.SizeToText = true;
             
-            t1.Style = s1;
-            t1.Position = new Vector2(170, 40);
-            t1.Text = string.Format("Game Over");
-            t1.Name = string.Format("GuiGameOverMenuLabel");
-            t1.Visible = true;
-            t1.Folder = this;
+            titleLabel.Style = titleStyle;
+            titleLabel.Position = new Vector2(170, 40);
+            titleLabel.Text = string.Format("Game Over");
+            titleLabel.Name = string.Format("GuiGameOverMenuLabel");
+            titleLabel.Visible = true;
+            titleLabel.Folder = this;
 
             
 
@@ -249,21 +249,21 @@ namespace StarterGame2D.UI
         private void doCreateExiteButton()
         {
             // exit button
-            GUIText t = new GUIText();
-            GUITextStyle s = new GUITextStyle();
-            s.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_24_RESOURCE_REF ;
-            s.TextColor[CustomColor.Base] = GuiConstants.GUI_ELECTRIC_BLUE  ;
-            s.SizeToText = true;
+            GUIText exitLabel = new GUIText();
+            GUITextStyle exitStyle = new GUITextStyle();
+            exitStyle.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_24_RESOURCE_REF ;
+            exitStyle.TextColor[CustomColor.Base] = GuiConstants.GUI_ELECTRIC_BLUE  ;
+            exitStyle.SizeToText = true;
 
-            t.Style = s;
+            exitLabel.Style = exitStyle;
 
             // The y value 680 lies below the 600-high screen size set in the constructor.
-            t.Position = new Vector2(150, 680 );
-            t.Text = "Press A to return to Main Menu";
+            exitLabel.Position = new Vector2(150, 680 );
+            exitLabel.Text = "Press A to return to Main Menu";
 
-            t.Name = string.Format("GuiGameOverMenuExit");
-            t.Visible = true;
-            t.Folder = this;
+            exitLabel.Name = string.Format("GuiGameOverMenuExit");
+            exitLabel.Visible = true;
+            exitLabel.Folder = this;
 
         }//eof
     }

@@ -49,27 +49,27 @@ namespace StarterGame2D.UI
 			this.Bitmap = GuiConstants.GUI_LEVEL_STATS_SUMMARY_MODE_MENU_BITMAP_RESOURCE_REF;
 			this.Size = new Vector2(800, 600);
 
-			GUITextStyle style3 = new GUITextStyle();
-			style3.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_36_RESOURCE_REF;
-			style3.TextColor[CustomColor.DefaultColor] = GuiConstants.GUI_ELECTRIC_BLUE;
-			style3.SizeToText = true;
+			GUITextStyle titleStyle = new GUITextStyle();
+			titleStyle.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_36_RESOURCE_REF;
+			titleStyle.TextColor[CustomColor.DefaultColor] = GuiConstants.GUI_ELECTRIC_BLUE;
+			titleStyle.SizeToText = true;
 
 
-			GUIText text3 = new GUIText();
-			text3.Style = style3;
-			text3.Position = new Vector2(90, 40);
-			text3.Text = string.Format("Campaign Mode High Scores");
-			text3.Name = string.Format("GuiHighScoresLabelBottom");
-			text3.Visible = true;
-			text3.Folder = this;
+			GUIText titleLabel = new GUIText();
+			titleLabel.Style = titleStyle;
+			titleLabel.Position = new Vector2(90, 40);
+			titleLabel.Text = string.Format("Campaign Mode High Scores");
+			titleLabel.Name = string.Format("GuiHighScoresLabelBottom");
+			titleLabel.Visible = true;
+			titleLabel.Folder = this;
 
-			GUIText textBottom = new GUIText();
-			textBottom.Style = style3;
-			textBottom.Position = new Vector2(250, 80);
-			textBottom.Text = string.Format("Global Top 20");
-			textBottom.Name = string.Format("GuiHighScoresLabelTop");
-			textBottom.Visible = true;
-			textBottom.Folder = this;
+			GUIText subtitleLabel = new GUIText();
+			subtitleLabel.Style = titleStyle;
+			subtitleLabel.Position = new Vector2(250, 80);
+			subtitleLabel.Text = string.Format("Global Top 20");
+			subtitleLabel.Name = string.Format("GuiHighScoresLabelTop");
+			subtitleLabel.Visible = true;
+			subtitleLabel.Folder = this;
 
 
 			// Scores are fetched on wake, not here, so each visit to the screen queries the
@@ -112,7 +112,7 @@ namespace StarterGame2D.UI
             {
                 // Binds to the controller picked on the press-start screen, so only that player
                 // can leave this screen.
-                int index = (InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex));
+                int index = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
                 // Back, Menu and Select all leave the screen; no other action is offered here.
                 InputMap.BindCommand(index, (int)MenuControlScheme.Back, null, resume);
                 InputMap.BindCommand(index, (int)MenuControlScheme.Menu, null, resume);
@@ -206,9 +206,9 @@ namespace StarterGame2D.UI
                 for (; gamertag.Length < 20; gamertag += ".");
             }
             // Ranks are 1-based, e.g. i = 0 gives "#1 Name...................1500...date".
-            string test = "#" + (1 + i) + " " + gamertag + "..." + scoreInfo.Score.ToString() + "..." + scoreInfo.Date.ToShortDateString();
+            string scoreLine = "#" + (1 + i) + " " + gamertag + "..." + scoreInfo.Score.ToString() + "..." + scoreInfo.Date.ToShortDateString();
 
-			textScore.Text = string.Format(test);
+			textScore.Text = string.Format(scoreLine);
 			textScore.Name = string.Format("GuiHighScoresLabel" + i);
             textScore.Visible = true;
             textScore.Folder = this;

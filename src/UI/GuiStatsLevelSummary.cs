@@ -239,13 +239,13 @@ namespace StarterGame2D.UI
         //Set Background     
         private void doBuildBackGround()
         {
-            GUIBitmapStyle titleStyle = new GUIBitmapStyle();
+            GUIBitmapStyle backgroundStyle = new GUIBitmapStyle();
             // The bitmap stretches to the 800x600 size below while keeping its aspect ratio.
-            titleStyle.SizeToBitmap = false;// we do not want it to size to the bitmap dimensions, we want it to stretch to cover the whole screen
-            titleStyle.PreserveAspectRatio = true;
+            backgroundStyle.SizeToBitmap = false;// we do not want it to size to the bitmap dimensions, we want it to stretch to cover the whole screen
+            backgroundStyle.PreserveAspectRatio = true;
             
             Name = "GuiLevelStatsMenu";
-            Style = titleStyle;
+            Style = backgroundStyle;
             Bitmap = GuiConstants.GUI_LEVEL_STATS_SUMMARY_MODE_MENU_BITMAP_RESOURCE_REF;
             Size = new Vector2(800, 600);
         }
@@ -257,12 +257,12 @@ namespace StarterGame2D.UI
         {
             GUIText headerText = new GUIText();
 
-            GUITextStyle _labelStyle1 = new GUITextStyle();
-            _labelStyle1.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_72_RESOURCE_REF;
-            _labelStyle1.TextColor[CustomColor.ColorBase] = GuiConstants.GUI_ELECTRIC_BLUE;
-            _labelStyle1.SizeToText = true;
+            GUITextStyle headerStyle = new GUITextStyle();
+            headerStyle.FontType = GuiConstants.GUI_SPRITE_FONT_BATTLESTAR_72_RESOURCE_REF;
+            headerStyle.TextColor[CustomColor.ColorBase] = GuiConstants.GUI_ELECTRIC_BLUE;
+            headerStyle.SizeToText = true;
 
-            headerText.Style = _labelStyle1;
+            headerText.Style = headerStyle;
             headerText.Position = new Vector2(150, 40);
             headerText.Text = string.Format("Level Stats");
             headerText.Name = string.Format("GuiStatsHeaderLabel");
@@ -377,12 +377,12 @@ namespace StarterGame2D.UI
         /// </summary>
         private void doAccuracyCalc()
         {
-            int outputAccuracyVAlue = 0;
+            int accuracyPercent = 0;
             if (UserStatsCollector.pNumberOfShotsPerLevel > 0)
             {
-                outputAccuracyVAlue = (int)((float)UserStatsCollector.pNumberOfHitsDetectedPerLevel / (float)UserStatsCollector.pNumberOfShotsPerLevel * 100);
+                accuracyPercent = (int)((float)UserStatsCollector.pNumberOfHitsDetectedPerLevel / (float)UserStatsCollector.pNumberOfShotsPerLevel * 100);
             }
-            calculatedAccuracyPerLevel.Text = "Accuracy...................." + outputAccuracyVAlue  + "%";
+            calculatedAccuracyPerLevel.Text = "Accuracy...................." + accuracyPercent  + "%";
         }
 
         private void doSetNumberOfDeaths()
@@ -408,7 +408,7 @@ namespace StarterGame2D.UI
                 // does not depend on the label text.
                 currentAccuracyPercent = (int)((float)UserStatsCollector.pNumberOfHitsDetectedPerLevel / (float)UserStatsCollector.pNumberOfShotsPerLevel * 100);
             }
-            int deathPenaltyPercent = (int)UserStatsCollector.pNumberLivesLostPerLevel*10;            
+            int deathPenaltyPercent = UserStatsCollector.pNumberLivesLostPerLevel*10;            
             levelBonusRatio = currentAccuracyPercent - deathPenaltyPercent;
             if (levelBonusRatio < 0)
             {
