@@ -1,5 +1,6 @@
 using System;
 using GarageGames.Torque.GUI;
+using GarageGames.Torque.Platform;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 
@@ -80,9 +81,9 @@ namespace StarterGame2D.UI
             if (GuiConstants.XBOX360_BUILD)
             {
                 int pad1 = GarageGames.Torque.Sim.InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
-                this.InputMap.BindCommand(pad1, XBoxButtons.A, null, resume);
-                this.InputMap.BindCommand(pad1, XBoxButtons.Start, null, resume);
-                this.InputMap.BindCommand(pad1, XBoxButtons.Back, null, resume);
+                this.InputMap.BindCommand(pad1, (int)XGamePadDevice.GamePadObjects.A, null, resume);
+                this.InputMap.BindCommand(pad1, (int)XGamePadDevice.GamePadObjects.Start, null, resume);
+                this.InputMap.BindCommand(pad1, (int)XGamePadDevice.GamePadObjects.Back, null, resume);
             }
 
             if (GuiConstants.KEYBOARD_BUILD)

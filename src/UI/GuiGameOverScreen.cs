@@ -2,6 +2,7 @@
 using GarageGames.Torque.Core;
 using GarageGames.Torque.GUI;
 using GarageGames.Torque.Sim;
+using GarageGames.Torque.Platform;
 using GarageGames.Torque.XNA;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
@@ -104,13 +105,13 @@ namespace StarterGame2D.UI
             if (GuiConstants.XBOX360_BUILD)
             {
                 int xBoxGamepadID = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
-                InputMap.BindCommand(xBoxGamepadID, GamePadButtons.A,
+                InputMap.BindCommand(xBoxGamepadID, (int)XGamePadDevice.GamePadObjects.A,
                     null, resume);
 
-                InputMap.BindCommand(xBoxGamepadID, GamePadButtons.Y,
+                InputMap.BindCommand(xBoxGamepadID, (int)XGamePadDevice.GamePadObjects.Y,
                     null, resume);
 
-                InputMap.BindCommand(xBoxGamepadID, GamePadButtons.Start,
+                InputMap.BindCommand(xBoxGamepadID, (int)XGamePadDevice.GamePadObjects.Start,
                    null, resume);
 
                 
@@ -119,13 +120,13 @@ namespace StarterGame2D.UI
             if (GuiConstants.KEYBOARD_BUILD)
             {
                 int keyboardID = InputManager.Instance.FindDevice("keyboard");
-                InputMap.BindCommand(keyboardID, KeyboardKeys.A,
+                InputMap.BindCommand(keyboardID, (int)Keys.A,
                                    null, resume);
-                InputMap.BindCommand(keyboardID, KeyboardKeys.Enter,
+                InputMap.BindCommand(keyboardID, (int)Keys.Enter,
                                    null, resume);
-                InputMap.BindCommand(keyboardID, KeyboardKeys.Escape,
+                InputMap.BindCommand(keyboardID, (int)Keys.Escape,
                                    null, resume);
-                InputMap.BindCommand(keyboardID, KeyboardKeys.B,
+                InputMap.BindCommand(keyboardID, (int)Keys.B,
                                    null, resume);
             }
         }//eod

@@ -4,6 +4,7 @@ using System.Collections;
 using GarageGames.Torque.Core;
 using GarageGames.Torque.GUI;
 using GarageGames.Torque.Sim;
+using GarageGames.Torque.Platform;
 using Microsoft.Xna.Framework;
 using GarageGames.Torque.XNA;
 using Microsoft.Xna.Framework.Graphics;
@@ -109,7 +110,7 @@ namespace StarterGame2D.UI
             if (GuiConstants.XBOX360_BUILD)
             {
                 int xBoxGamepadID = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
-                InputMap.BindCommand(xBoxGamepadID, GamePadButtons.A,
+                InputMap.BindCommand(xBoxGamepadID, (int)XGamePadDevice.GamePadObjects.A,
                     null, Select);
 
             }
@@ -119,7 +120,7 @@ namespace StarterGame2D.UI
 
 
                 int keyboardID = InputManager.Instance.FindDevice(GameConstants.PLAYER_KEYBOARD_REF);
-                InputMap.BindCommand(keyboardID, KeyboardKeys.Enter, null, Select);
+                InputMap.BindCommand(keyboardID, (int)Microsoft.Xna.Framework.Input.Keys.Enter, null, Select);
 
             }
 

@@ -74,9 +74,9 @@ namespace StarterGame2D.UI
                 int playerXBox = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
 
                 // Every bound button maps to resume. This screen has no choice other than leaving.
-                this.InputMap.BindCommand(playerXBox, (int)ControllerButtons.BUTTONA, null, resume);
-                this.InputMap.BindCommand(playerXBox, (int)ControllerButtons.BUTTONB, null, resume);
-                this.InputMap.BindCommand(playerXBox, (int)ControllerButtons.STARTBUTTON, null, resume);
+                this.InputMap.BindCommand(playerXBox, (int)XGamePadDevice.GamePadObjects.A, null, resume);
+                this.InputMap.BindCommand(playerXBox, (int)XGamePadDevice.GamePadObjects.B, null, resume);
+                this.InputMap.BindCommand(playerXBox, (int)XGamePadDevice.GamePadObjects.Start, null, resume);
 
             }
 
