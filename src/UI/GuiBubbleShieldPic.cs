@@ -28,15 +28,15 @@ namespace StarterGame2D.UI
 			
 			// The count text is a child of this bitmap, so it lives in this control's folder and
 			// starts hidden with a fixed "x3" until code elsewhere changes it.
-			GUIText lumberOfSpecialWpnsLeft = new GUIText();
-			lumberOfSpecialWpnsLeft.Style = loTextStyle;
+			GUIText numberOfSpecialWpnsLeft = new GUIText();
+			numberOfSpecialWpnsLeft.Style = loTextStyle;
 			// The text sits 40 units right of the 50-wide icon at x 60, so it overlaps the icon's
 			// right edge by 10.
-			lumberOfSpecialWpnsLeft.Position = new Vector2(100, 650);
-			lumberOfSpecialWpnsLeft.Text = string.Format("x3"); 
-			lumberOfSpecialWpnsLeft.Name = string.Format("Special");
-			lumberOfSpecialWpnsLeft.Visible = false;
-			lumberOfSpecialWpnsLeft.Folder = this;
+			numberOfSpecialWpnsLeft.Position = new Vector2(100, 650);
+			numberOfSpecialWpnsLeft.Text = string.Format("x3"); 
+			numberOfSpecialWpnsLeft.Name = string.Format("Special");
+			numberOfSpecialWpnsLeft.Visible = false;
+			numberOfSpecialWpnsLeft.Folder = this;
 		}
 
 	}

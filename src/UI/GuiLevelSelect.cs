@@ -68,20 +68,20 @@ namespace StarterGame2D.UI
             // it.
             option1 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
             option1.Style = buttonStyle;
-            float textW;
-            float textH;
+            float startX;
+            float startY;
 
             Viewport v = Game.Instance.GraphicsDevice.Viewport;
 
             // Centres an 800-pixel-wide column using integer division. For example, a width of
             // 1280 gives (1280 - 800) / 2 = 240.
-            textW = ((v.Width - 800)/2);
+            startX = (v.Width - 800)/2;
 
             // Starts the list a third of the way down. For example, a height of 720 gives 720 / 3
             // - 25 = 215.
-            textH = ((Game.Instance.GraphicsDevice.Viewport.Height / 3)-25);
+            startY = (Game.Instance.GraphicsDevice.Viewport.Height / 3)-25;
 
-            option1.Position = new Vector2(textW, textH);
+            option1.Position = new Vector2(startX, startY);
             option1.Size = new Vector2(1000, 70);
             option1.Visible = true;
             option1.Folder = this;
@@ -98,7 +98,7 @@ namespace StarterGame2D.UI
             option2 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
             option2.Style = buttonStyle;
             // Each row sits 75 pixels below the previous one, with buttons 70 pixels tall.
-            option2.Position = new Vector2(textW, textH + 75);
+            option2.Position = new Vector2(startX, startY + 75);
             option2.Size = new Vector2(1000, 70);
             option2.Visible = true;
             option2.Folder = this;
@@ -112,7 +112,7 @@ namespace StarterGame2D.UI
             _buttons.Add(option2);
             option3 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
             option3.Style = buttonStyle;
-            option3.Position = new Vector2(textW, textH + 150);
+            option3.Position = new Vector2(startX, startY + 150);
             option3.Size = new Vector2(1000, 70);
             option3.Visible = true;
             option3.Folder = this;
@@ -124,7 +124,7 @@ namespace StarterGame2D.UI
             _buttons.Add(option3);
             option4 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
             option4.Style = buttonStyle;
-            option4.Position = new Vector2(textW, textH + 225);
+            option4.Position = new Vector2(startX, startY + 225);
             option4.Size = new Vector2(1000, 70);
             option4.Visible = true;
             option4.Folder = this;
@@ -136,7 +136,7 @@ namespace StarterGame2D.UI
             _buttons.Add(option4);
             option5 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
             option5.Style = buttonStyle;
-            option5.Position = new Vector2(textW, textH + 300);
+            option5.Position = new Vector2(startX, startY + 300);
             option5.Size = new Vector2(1000, 70);
             option5.Visible = true;
             option5.Folder = this;
@@ -145,7 +145,7 @@ namespace StarterGame2D.UI
             _buttons.Add(option5);
             option6 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
             option6.Style = buttonStyle;
-            option6.Position = new Vector2(textW, textH + 375);
+            option6.Position = new Vector2(startX, startY + 375);
             option6.Size = new Vector2(500, 70);
             option6.Visible = true;
             option6.Folder = this;
@@ -189,9 +189,9 @@ namespace StarterGame2D.UI
         {
             // Input is accepted only from the player's controller, unless this is a keyboard
             // build.
-            return ((data.DeviceNumber == Game.playerControllerIndex ||
+            return (data.DeviceNumber == Game.playerControllerIndex ||
                        GuiConstants.KEYBOARD_BUILD)
-                           && base.OnInputEvent(ref data));
+                           && base.OnInputEvent(ref data);
         }
 
         private void SetupInputMap()

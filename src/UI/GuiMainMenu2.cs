@@ -53,11 +53,11 @@ namespace StarterGame2D.UI
 
             doBuildTextStyle();
 
-            GUIText buildText = new GUIText();
+            GUIText titleText = new GUIText();
 
-            buildText.Style = doBuildTextStyle();
+            titleText.Style = doBuildTextStyle();
 
-            buildText = doBuildBuildText(buildText);
+            titleText = doBuildBuildText(titleText);
 
 
             GUIButtonStyle buttonStyle = doBuildButtonStyle();

@@ -166,24 +166,24 @@ namespace StarterGame2D.UI
         {
             if ( GuiConstants.XBOX360_BUILD)
             {
-                int playerA = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
+                int gamepadDevice = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
 
                 // A and Enter both confirm the current selection by calling Select.
-                InputMap.BindCommand(playerA, (int)XGamePadDevice.GamePadObjects.A, null, this.Select);
+                InputMap.BindCommand(gamepadDevice, (int)XGamePadDevice.GamePadObjects.A, null, this.Select);
 
                 // back and start resume the game
-                InputMap.BindAction(playerA, (int)XGamePadDevice.GamePadObjects.Back, doOnBackButton);
+                InputMap.BindAction(gamepadDevice, (int)XGamePadDevice.GamePadObjects.Back, doOnBackButton);
                 // Start is bound to the same handler as Back, so either button resumes the game.
-                InputMap.BindAction(playerA, (int)XGamePadDevice.GamePadObjects.Start, doOnBackButton);
+                InputMap.BindAction(gamepadDevice, (int)XGamePadDevice.GamePadObjects.Start, doOnBackButton);
             }
 
             if (GuiConstants.KEYBOARD_BUILD)
             {
-                int playerA = InputManager.Instance.FindDevice(GameConstants.PLAYER_KEYBOARD_REF);
+                int keyboardDevice = InputManager.Instance.FindDevice(GameConstants.PLAYER_KEYBOARD_REF);
 
-                InputMap.BindCommand(playerA, (int)Keys.Down, null, this.MoveDown);
-                InputMap.BindCommand(playerA, (int)Keys.Up, null, this.MoveUp);
-                InputMap.BindCommand(playerA, (int)Keys.Enter, null, this.Select);
+                InputMap.BindCommand(keyboardDevice, (int)Keys.Down, null, this.MoveDown);
+                InputMap.BindCommand(keyboardDevice, (int)Keys.Up, null, this.MoveUp);
+                InputMap.BindCommand(keyboardDevice, (int)Keys.Enter, null, this.Select);
             }
             return;
         }
