@@ -189,28 +189,28 @@ namespace StarterGame2D.WaveDefinitions
         /// </summary>
         private void doSpawnBeetleLevelBoss()
         {
-            doSpawnBeetleBoss(new Vector2(20.0f, (float)-70.0f), new Vector2(5.0f, (float)-10));
-            doSpawnBeetleBoss(new Vector2((float)-20.0f, (float)70.0f), new Vector2((float)-5.0f, (float)-3));
-            doSpawnBeetleBoss(new Vector2((float)-50.0f, (float)0), new Vector2((float)-15.0f, (float)-7));
-            doSpawnBeetleBoss(new Vector2((float)50.0f, (float)0), new Vector2((float)5.0f, (float)12));
+            doSpawnBeetleBoss(new Vector2(20.0f, -70.0f), new Vector2(5.0f, -10));
+            doSpawnBeetleBoss(new Vector2(-20.0f, 70.0f), new Vector2(-5.0f, -3));
+            doSpawnBeetleBoss(new Vector2(-50.0f, 0), new Vector2(-15.0f, -7));
+            doSpawnBeetleBoss(new Vector2(50.0f, 0), new Vector2(5.0f, 12));
 
         }
 
         private void doSpawnBeetleBoss(Vector2 spawnPosition, Vector2 spawnVelocity)
         {
 
-            var beeBossTemplate = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("level1BossTemplate");
+            var beetleBossTemplate = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("level1BossTemplate");
 
             //CLONED OBJECTS
             //boss bee
-            T2DSceneObject beetleEnemyObject = beeBossTemplate.Clone() as T2DSceneObject;
+            T2DSceneObject beetleEnemyObject = beetleBossTemplate.Clone() as T2DSceneObject;
 
             //beeBoss spawners
             var beeEnemyLeftWing = (T2DSpawnObject)TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>("bossEnemySpawner1").Clone();
             var bee1 = (T2DSceneObject)beeEnemyLeftWing.SpawnTemplate.Clone();
 
             //beeBoss health bar         
-            T2DSceneObject healthBar = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject;
+            T2DSceneObject healthBar = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone();
 
             beeEnemyLeftWing.SpawnEnabled = true;
             beeEnemyLeftWing.IsTemplate = false;
@@ -251,25 +251,25 @@ namespace StarterGame2D.WaveDefinitions
         {
             // The pathNode argument goes into pCurrentPathNode. The two robots use different paths
             // and different starting nodes, -1 and 2.
-            doSpawnRobotBoss(new Vector2((float)50, (float)-70.0f), new Vector2((float)0, (float)0), -1, "lvl2BossPath1Node");
-            doSpawnRobotBoss(new Vector2((float)-50, (float)70), new Vector2((float)0, (float)0), 2, "lvl2BossPath2Node");
+            doSpawnRobotBoss(new Vector2(50, -70.0f), new Vector2(0, 0), -1, "lvl2BossPath1Node");
+            doSpawnRobotBoss(new Vector2(-50, 70), new Vector2(0, 0), 2, "lvl2BossPath2Node");
         }
 
         private void doSpawnRobotBoss(Vector2 spawnPosition, Vector2 spawnVelocity, int pathNode, string pathName)
         {
 
-            var beeBossTemplate = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("level2BossTemplate");
+            var robotBossTemplate = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("level2BossTemplate");
 
             //CLONED OBJECTS
             //boss bee
-            T2DSceneObject beeEnemyObject = beeBossTemplate.Clone() as T2DSceneObject;
+            T2DSceneObject robotEnemyObject = robotBossTemplate.Clone() as T2DSceneObject;
 
             //beeBoss spawners
             var beeEnemyLeftWing = (T2DSpawnObject)TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>("beeBossEnemySpawner1").Clone();
             var bee1 = (T2DSceneObject)beeEnemyLeftWing.SpawnTemplate.Clone();
 
             //beeBoss health bar         
-            T2DSceneObject healthBar = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject;
+            T2DSceneObject healthBar = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone();
 
             beeEnemyLeftWing.SpawnEnabled = true;
             beeEnemyLeftWing.IsTemplate = false;
@@ -299,31 +299,31 @@ namespace StarterGame2D.WaveDefinitions
             beeEnemyRightWing3.MinSpawnTime = 30100;
 
             //set position
-            beeEnemyObject.Position = spawnPosition;
+            robotEnemyObject.Position = spawnPosition;
 
             //mount the spawners
-            beeEnemyLeftWing2.Mount(beeEnemyObject, "LinkPoint1", true);
-            beeEnemyLeftWing3.Mount(beeEnemyObject, "LinkPoint3", true);
-            beeEnemyRightWing1.Mount(beeEnemyObject, "LinkPoint4", true);
-            beeEnemyRightWing2.Mount(beeEnemyObject, "LinkPoint5", true);
-            beeEnemyRightWing3.Mount(beeEnemyObject, "LinkPoint6", true);
+            beeEnemyLeftWing2.Mount(robotEnemyObject, "LinkPoint1", true);
+            beeEnemyLeftWing3.Mount(robotEnemyObject, "LinkPoint3", true);
+            beeEnemyRightWing1.Mount(robotEnemyObject, "LinkPoint4", true);
+            beeEnemyRightWing2.Mount(robotEnemyObject, "LinkPoint5", true);
+            beeEnemyRightWing3.Mount(robotEnemyObject, "LinkPoint6", true);
 
-            healthBar.Mount(beeEnemyObject, "heathBarLinkPoint", true);
+            healthBar.Mount(robotEnemyObject, "heathBarLinkPoint", true);
 
             //set the velocity for boss fight bee			
-            beeEnemyObject.Physics.Velocity = spawnVelocity;
+            robotEnemyObject.Physics.Velocity = spawnVelocity;
 
             // The path must be set after cloning and before registering, because the component is
             // read from the clone.
-            beeEnemyObject.Components.FindComponent<AI_Level2BossPathFollow>().pPathName = pathName;
-            beeEnemyObject.Components.FindComponent<AI_Level2BossPathFollow>().pCurrentPathNode = pathNode;
+            robotEnemyObject.Components.FindComponent<AI_Level2BossPathFollow>().pPathName = pathName;
+            robotEnemyObject.Components.FindComponent<AI_Level2BossPathFollow>().pCurrentPathNode = pathNode;
            
             //give beetle a mounted healthBar for the FloatingHealthBar component
-            beeEnemyObject.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
+            robotEnemyObject.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
            
             //add to activeEnemies and register the object
-            LevelManagerComponent.activeEnemies.Add(beeEnemyObject);
-            TorqueObjectDatabase.Instance.Register(beeEnemyObject);
+            LevelManagerComponent.activeEnemies.Add(robotEnemyObject);
+            TorqueObjectDatabase.Instance.Register(robotEnemyObject);
         }
 
         //wormholes in the squid level
@@ -332,7 +332,7 @@ namespace StarterGame2D.WaveDefinitions
             //wormhole spawns squid enemies
 
             T2DSceneObject smartSpawnWormhole1 = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject(SQUID_SPIRAL_SMART_SPAWER_TEMPLATE).Clone();
-            T2DSpawnObject squidSpawner = (T2DSpawnObject)(TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>(SQUID_SPAWNER_TEMPLATE)).Clone();
+            T2DSpawnObject squidSpawner = (T2DSpawnObject)TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>(SQUID_SPAWNER_TEMPLATE).Clone();
             T2DSceneObject bossSquidBody = (T2DSceneObject)squidSpawner.SpawnTemplate.Clone();
 
             squidSpawner.IsTemplate = false;
@@ -349,9 +349,9 @@ namespace StarterGame2D.WaveDefinitions
             smartSpawnWormhole1.Size = new Vector2(50, 50);
             smartSpawnWormhole1.Position = new Vector2(0, -50);
 
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).MinSpawnTime = 100f;
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).MaxSpawnTime = 100f;
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).pMaxTimesToSpawn = -1;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.MinSpawnTime = 100f;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.MaxSpawnTime = 100f;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.pMaxTimesToSpawn = -1;
 
             // These are float literals here while the other wormhole helpers use ints; the values
             // are the same, 2 and 5.
@@ -368,7 +368,7 @@ namespace StarterGame2D.WaveDefinitions
         private void doSpawnWormHoles2()
         {
             T2DSceneObject smartSpawnWormhole1 = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject(SQUID_SPIRAL_SMART_SPAWER_TEMPLATE).Clone();
-            T2DSpawnObject squidSpawner = (T2DSpawnObject)(TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>(SQUID_SPAWNER_TEMPLATE)).Clone();
+            T2DSpawnObject squidSpawner = (T2DSpawnObject)TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>(SQUID_SPAWNER_TEMPLATE).Clone();
             T2DSceneObject bossSquidBody = (T2DSceneObject)squidSpawner.SpawnTemplate.Clone();
 
             squidSpawner.IsTemplate = false;
@@ -381,9 +381,9 @@ namespace StarterGame2D.WaveDefinitions
             smartSpawnWormhole1.Size = new Vector2(50, 50);
             smartSpawnWormhole1.Position = new Vector2(-35, 25);
 
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).MinSpawnTime = 100;
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).MaxSpawnTime = 100;
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).pMaxTimesToSpawn = -1;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.MinSpawnTime = 100;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.MaxSpawnTime = 100;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.pMaxTimesToSpawn = -1;
 
 
             smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pTickPauseBeforeRegister = 2;
@@ -398,7 +398,7 @@ namespace StarterGame2D.WaveDefinitions
         private void doSpawnWormHoles3()
         {
             T2DSceneObject smartSpawnWormhole1 = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject(SQUID_SPIRAL_SMART_SPAWER_TEMPLATE).Clone();
-            T2DSpawnObject squidSpawner = (T2DSpawnObject)(TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>(SQUID_SPAWNER_TEMPLATE)).Clone();
+            T2DSpawnObject squidSpawner = (T2DSpawnObject)TorqueObjectDatabase.Instance.FindObject<T2DSpawnObject>(SQUID_SPAWNER_TEMPLATE).Clone();
             T2DSceneObject bossSquidBody = (T2DSceneObject)squidSpawner.SpawnTemplate.Clone();
 
             squidSpawner.IsTemplate = false;
@@ -411,9 +411,9 @@ namespace StarterGame2D.WaveDefinitions
             smartSpawnWormhole1.Size = new Vector2(50, 50);
             smartSpawnWormhole1.Position = new Vector2(35, 25);
 
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).MinSpawnTime = 100;
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).MaxSpawnTime = 100;
-            (smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject as T2DSpawnObject).pMaxTimesToSpawn = -1;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.MinSpawnTime = 100;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.MaxSpawnTime = 100;
+            smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pSpawnObject.pMaxTimesToSpawn = -1;
 
 
             smartSpawnWormhole1.Components.FindComponent<SmartSpawnerComponent>().pTickPauseBeforeRegister = 2;
@@ -427,70 +427,70 @@ namespace StarterGame2D.WaveDefinitions
         //top x3 squid boss spawners
         private void doSpawnSquidLevelBoss1()
         {
-            // Despite its name, this variable is a registered clone, not the template itself.
-            T2DSceneObject squidBossTemplate = (T2DSceneObject)(TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("level3BossTemplate").Clone());
-            T2DSceneObject healthBar = (T2DSceneObject)(TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject);
+            // This variable holds a registered clone, not the template itself.
+            T2DSceneObject squidBoss = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("level3BossTemplate").Clone();
+            T2DSceneObject healthBar = TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject;
 
-            squidBossTemplate.Position = new Vector2(5, -53);
+            squidBoss.Position = new Vector2(5, -53);
 
-            healthBar.Mount(squidBossTemplate, "heathBarLinkPoint", true);
+            healthBar.Mount(squidBoss, "heathBarLinkPoint", true);
             healthBar.TrackMountRotation = false; //healthbar stays orthanganl to the screen
 
             //give squid a mounted healthBar for the FloatingHealthBar component
-            squidBossTemplate.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
+            squidBoss.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
             // Health is set to 50 on each squid boss clone, overriding whatever the template
             // carries.
-            squidBossTemplate.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth = 50;
+            squidBoss.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth = 50;
 
             //add to activeEnemies and register the object
-            LevelManagerComponent.activeEnemies.Add(squidBossTemplate);
-            TorqueObjectDatabase.Instance.Register(squidBossTemplate);
+            LevelManagerComponent.activeEnemies.Add(squidBoss);
+            TorqueObjectDatabase.Instance.Register(squidBoss);
         }
 
         private void doSpawnSquidLevelBoss2()
         {
-            T2DSceneObject squidBossTemplate = (T2DSceneObject)(TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("level3BossTemplate").Clone());
-            T2DSceneObject healthBar = (T2DSceneObject)(TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject);
+            T2DSceneObject squidBoss = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("level3BossTemplate").Clone();
+            T2DSceneObject healthBar = TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject;
 
             // Bosses 2 and 3 reverse the spiral with clockwise rotation at -0.25 per tick, while
             // boss 1 keeps the template's spiral settings.
-            squidBossTemplate.Components.FindComponent<AI_SpiralFollowComponent>().pRotateClockwise = true;
-            squidBossTemplate.Components.FindComponent<AI_SpiralFollowComponent>().pAngleRotatePerTick = -0.25f;
+            squidBoss.Components.FindComponent<AI_SpiralFollowComponent>().pRotateClockwise = true;
+            squidBoss.Components.FindComponent<AI_SpiralFollowComponent>().pAngleRotatePerTick = -0.25f;
             // This matches the position of wormhole 2, so boss 2 appears on its wormhole; boss 3
             // does the same with wormhole 3.
-            squidBossTemplate.Position = new Vector2(-35, 25);
+            squidBoss.Position = new Vector2(-35, 25);
 
-            healthBar.Mount(squidBossTemplate, "heathBarLinkPoint", true);
+            healthBar.Mount(squidBoss, "heathBarLinkPoint", true);
             healthBar.TrackMountRotation = false; //healthbar stays orthanganl to the screen
 
             //give squid a mounted healthBar for the FloatingHealthBar component
-            squidBossTemplate.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
-            squidBossTemplate.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth = 50;
+            squidBoss.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
+            squidBoss.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth = 50;
 
             //add to activeEnemies and register the object
-            LevelManagerComponent.activeEnemies.Add(squidBossTemplate);
-            TorqueObjectDatabase.Instance.Register(squidBossTemplate);
+            LevelManagerComponent.activeEnemies.Add(squidBoss);
+            TorqueObjectDatabase.Instance.Register(squidBoss);
         }
 
         private void doSpawnSquidLevelBoss3()
         {
-            T2DSceneObject squidBossTemplate = (T2DSceneObject)(TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("level3BossTemplate").Clone());
-            T2DSceneObject healthBar = (T2DSceneObject)(TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject);
+            T2DSceneObject squidBoss = (T2DSceneObject)TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("level3BossTemplate").Clone();
+            T2DSceneObject healthBar = TorqueObjectDatabase.Instance.FindObject("enemyhealthBar").Clone() as T2DSceneObject;
 
-            squidBossTemplate.Components.FindComponent<AI_SpiralFollowComponent>().pRotateClockwise = true;
-            squidBossTemplate.Components.FindComponent<AI_SpiralFollowComponent>().pAngleRotatePerTick = -0.25f;
-            squidBossTemplate.Position = new Vector2(35, 25);
+            squidBoss.Components.FindComponent<AI_SpiralFollowComponent>().pRotateClockwise = true;
+            squidBoss.Components.FindComponent<AI_SpiralFollowComponent>().pAngleRotatePerTick = -0.25f;
+            squidBoss.Position = new Vector2(35, 25);
 
-            healthBar.Mount(squidBossTemplate, "heathBarLinkPoint", true);
+            healthBar.Mount(squidBoss, "heathBarLinkPoint", true);
             healthBar.TrackMountRotation = false; //healthbar stays orthanganl to the screen
 
             //give squid a mounted healthBar for the FloatingHealthBar component
-            squidBossTemplate.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
-            squidBossTemplate.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth = 50;
+            squidBoss.Components.FindComponent<FloatingHealthBarComponent>().pMountedHealthBar = (T2DStaticSprite)healthBar;
+            squidBoss.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth = 50;
 
             //add to activeEnemies and register the object
-            LevelManagerComponent.activeEnemies.Add(squidBossTemplate);
-            TorqueObjectDatabase.Instance.Register(squidBossTemplate);
+            LevelManagerComponent.activeEnemies.Add(squidBoss);
+            TorqueObjectDatabase.Instance.Register(squidBoss);
         }
 
         /// <summary>
