@@ -245,7 +245,7 @@ namespace StarterGame2D.WaveDefinitions
                                 // DEFAULT_POSITION. The swarm behaviour moves them into view once
                                 // it is active.
                                 curSwarmObj.Visible = false;
-                                curSwarmObj.Position = new Vector2(200f, 200f);
+                                curSwarmObj.Position = new Vector2(DEFAULT_POSITION, DEFAULT_POSITION);
                                 swarmArray1[i] = curSwarmObj;
                                 TorqueObjectDatabase.Instance.Register(swarmArray1[i]);
                             }
@@ -275,7 +275,7 @@ namespace StarterGame2D.WaveDefinitions
                 && !curSwarmObj.Equals(Game.GameState.pActivePlayer))
                 {
                     curSwarmObj.Visible = false;
-                    curSwarmObj.Position = new Vector2(200f, 200f);
+                    curSwarmObj.Position = new Vector2(DEFAULT_POSITION, DEFAULT_POSITION);
                     swarmArray2[i] = curSwarmObj;
                     TorqueObjectDatabase.Instance.Register(swarmArray2[i]);
                 }
@@ -706,16 +706,16 @@ namespace StarterGame2D.WaveDefinitions
         /// </summary>
         protected void doSpawnEnemiesManually(int xNumEnemies, int yNumEnemies, T2DSceneObject enemeyTemplate, float spawnPositionX, float spawnPositionXOffset, float spawnPositionY, float spawnPositionYOffset)
         {
-            T2DSceneObject temp2dBossBody;
+            T2DSceneObject spawnedEnemy;
             for (int i = 0; i < xNumEnemies; i++)
             {
                 for (int j = 0; j < yNumEnemies; j++)
                 {
-                    temp2dBossBody = enemeyTemplate.Clone() as T2DSceneObject;
-                    temp2dBossBody.Position = new Vector2(spawnPositionX - (i * spawnPositionXOffset), spawnPositionY - (j * spawnPositionYOffset));
+                    spawnedEnemy = enemeyTemplate.Clone() as T2DSceneObject;
+                    spawnedEnemy.Position = new Vector2(spawnPositionX - (i * spawnPositionXOffset), spawnPositionY - (j * spawnPositionYOffset));
                     // Grid clones are registered with the object database only. They are not added
                     // to activeEnemies here.
-                    TorqueObjectDatabase.Instance.Register(temp2dBossBody);
+                    TorqueObjectDatabase.Instance.Register(spawnedEnemy);
                 }
 
             }
