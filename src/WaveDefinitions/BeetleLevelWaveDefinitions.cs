@@ -805,126 +805,126 @@ namespace StarterGame2D.WaveDefinitions
             //Clean Up Spawners
             if (smartSpawner1.IsRegistered)
             {
-                ((TorqueObject)smartSpawner1).MarkForDelete = true;
+                smartSpawner1.MarkForDelete = true;
             }
             // Every spawner is only marked for delete, and removal is left to the engine. The
             // IsRegistered checks skip objects that were never registered, such as the empty
             // placeholders set by doResetDataStructures.
             if (beetleSpawner1.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner1).MarkForDelete = true;
+                beetleSpawner1.MarkForDelete = true;
             }
             // Same pattern for slot 2.
             if (smartSpawner2.IsRegistered)
             {
-                ((TorqueObject)smartSpawner2).MarkForDelete = true;
+                smartSpawner2.MarkForDelete = true;
             }
             // Same pattern for slot 2's beetle spawner.
             if (beetleSpawner2.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner2).MarkForDelete = true;
+                beetleSpawner2.MarkForDelete = true;
             }
             // Same pattern for slot 3.
             if (smartSpawner3.IsRegistered)
             {
-                ((TorqueObject)smartSpawner3).MarkForDelete = true;
+                smartSpawner3.MarkForDelete = true;
             }
             // Same pattern for slot 3's beetle spawner.
             if (beetleSpawner3.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner3).MarkForDelete = true;
+                beetleSpawner3.MarkForDelete = true;
             }
             // Same pattern for slot 4.
             if (smartSpawner4.IsRegistered)
             {
-                ((TorqueObject)smartSpawner4).MarkForDelete = true;
+                smartSpawner4.MarkForDelete = true;
             }
             // Same pattern for slot 4's beetle spawner.
             if (beetleSpawner4.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner4).MarkForDelete = true;
+                beetleSpawner4.MarkForDelete = true;
             }
             // Same pattern for slot 5.
             if (smartSpawner5.IsRegistered)
             {
-                ((TorqueObject)smartSpawner5).MarkForDelete = true;
+                smartSpawner5.MarkForDelete = true;
             }
             // Same pattern for slot 5's beetle spawner.
             if (beetleSpawner5.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner5).MarkForDelete = true;
+                beetleSpawner5.MarkForDelete = true;
             }
             // Same pattern for slot 6.
             if (smartSpawner6.IsRegistered)
             {
-                ((TorqueObject)smartSpawner6).MarkForDelete = true;
+                smartSpawner6.MarkForDelete = true;
             }
             // Same pattern for slot 6's beetle spawner.
             if (beetleSpawner6.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner6).MarkForDelete = true;
+                beetleSpawner6.MarkForDelete = true;
             }
             // Same pattern for slot 7.
             if (smartSpawner7.IsRegistered)
             {
-                ((TorqueObject)smartSpawner7).MarkForDelete = true;
+                smartSpawner7.MarkForDelete = true;
             }
             // Same pattern for slot 7's beetle spawner.
             if (beetleSpawner7.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner7).MarkForDelete = true;
+                beetleSpawner7.MarkForDelete = true;
             }
             // Same pattern for slot 8.
             if (smartSpawner8.IsRegistered)
             {
-                ((TorqueObject)smartSpawner8).MarkForDelete = true;
+                smartSpawner8.MarkForDelete = true;
             }
             // Same pattern for slot 8's beetle spawner.
             if (beetleSpawner8.IsRegistered)
             {
-                ((TorqueObject)beetleSpawner8).MarkForDelete = true;
+                beetleSpawner8.MarkForDelete = true;
             }
 
             //Clean up templates
             if ((beetleTemplate1 != null) && beetleTemplate1.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate1).MarkForDelete = true;
+                beetleTemplate1.MarkForDelete = true;
             }
             // Template checks add a null guard that the spawner checks above lack. This is done
             // template by template.
             if ((beetleTemplate2 != null) && beetleTemplate2.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate2).MarkForDelete = true;
+                beetleTemplate2.MarkForDelete = true;
             }
             // Same guard for template 3.
             if ((beetleTemplate3 != null) && beetleTemplate3.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate3).MarkForDelete = true;
+                beetleTemplate3.MarkForDelete = true;
             }
             // Same guard for template 4.
             if ((beetleTemplate4 != null) && beetleTemplate4.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate4).MarkForDelete = true;
+                beetleTemplate4.MarkForDelete = true;
             }
             // Same guard for template 5.
             if ((beetleTemplate5 != null) && beetleTemplate5.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate5).MarkForDelete = true;
+                beetleTemplate5.MarkForDelete = true;
             }
             // Same guard for template 6.
             if ((beetleTemplate6 != null) && beetleTemplate6.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate6).MarkForDelete = true;
+                beetleTemplate6.MarkForDelete = true;
             }
             // Same guard for template 7.
             if ((beetleTemplate7 != null) && beetleTemplate7.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate7).MarkForDelete = true;
+                beetleTemplate7.MarkForDelete = true;
             }
             // Same guard for template 8.
             if ((beetleTemplate8 != null) && beetleTemplate8.IsRegistered)
             {
-                ((TorqueObject)beetleTemplate8).MarkForDelete = true;
+                beetleTemplate8.MarkForDelete = true;
             }
 
             // Collects after marking, before the fields are replaced below. The marked objects are
@@ -1690,7 +1690,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Only templates 2 and 8 also get curve names, set in this sub-wave and the second
@@ -1711,7 +1711,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine again, now X-reflected.
@@ -1728,7 +1728,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine, X-reflected.
@@ -1745,7 +1745,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -1769,7 +1769,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 205,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine for slot 6.
@@ -1786,7 +1786,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 215,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine, X-reflected for slot 7.
@@ -1803,7 +1803,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 225,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Template 8 also takes curve names, as template 2 did above.
@@ -1822,7 +1822,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 235,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -1846,7 +1846,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine for slot 2.
@@ -1863,7 +1863,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine, X-reflected for slot 3.
@@ -1880,7 +1880,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine, X-reflected for slot 4.
@@ -1897,7 +1897,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -1921,7 +1921,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 205,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine for slot 6.
@@ -1938,7 +1938,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 215,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine, X-reflected for slot 7.
@@ -1955,7 +1955,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 225,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine, X-reflected for slot 8.
@@ -1972,7 +1972,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 235,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -2243,7 +2243,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 130,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: 2,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
         /// <summary>
@@ -2317,7 +2317,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 130,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: 2,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -2351,7 +2351,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 100,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Unreflected for slot 2.
@@ -2368,7 +2368,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 120,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + .5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Unreflected for slot 3.
@@ -2385,7 +2385,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 130,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Unreflected for slot 4.
@@ -2402,7 +2402,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 140,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1.5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -2426,7 +2426,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 100,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Both axes reflected for slot 6.
@@ -2443,7 +2443,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 120,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + .5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
 
@@ -2462,7 +2462,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 130,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Both axes reflected for slot 8.
@@ -2479,7 +2479,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 140,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1.5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -2513,7 +2513,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 100,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Doubly reflected for slot 6.
@@ -2530,7 +2530,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 120,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + .5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Doubly reflected for slot 7.
@@ -2547,7 +2547,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 130,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Doubly reflected for slot 8.
@@ -2564,7 +2564,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 140,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1.5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
         /// <summary>
@@ -2586,7 +2586,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 100,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Unreflected for slot 2.
@@ -2603,7 +2603,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 120,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + .5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Unreflected for slot 3.
@@ -2620,7 +2620,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 130,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Unreflected for slot 4.
@@ -2637,7 +2637,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 140,
                 maxEnemiesToSpawn: 75,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO + 1.5f,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -2701,7 +2701,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y for slot 2.
@@ -2718,7 +2718,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Here Y is reflected instead of X, because the sine/cosine curve now drives Y.
@@ -2735,7 +2735,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, Y-reflected, for slot 4.
@@ -2752,7 +2752,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -2775,7 +2775,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y for slot 6.
@@ -2792,7 +2792,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine on Y, Y-reflected, for slot 7.
@@ -2809,7 +2809,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, Y-reflected, for slot 8.
@@ -2826,7 +2826,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -2850,7 +2850,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y for slot 2.
@@ -2867,7 +2867,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine on Y, Y-reflected, for slot 3.
@@ -2884,7 +2884,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, Y-reflected, for slot 4.
@@ -2901,7 +2901,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
         /// <summary>
@@ -2924,7 +2924,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, X-reflected, for slot 6.
@@ -2941,7 +2941,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine on Y, both axes reflected, for slot 7.
@@ -2958,7 +2958,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, both axes reflected, for slot 8.
@@ -2975,7 +2975,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
         /// <summary>
@@ -2997,7 +2997,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, X-reflected, for slot 2.
@@ -3014,7 +3014,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine on Y, both axes reflected, for slot 3.
@@ -3031,7 +3031,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, both axes reflected, for slot 4.
@@ -3048,7 +3048,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
@@ -3072,7 +3072,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 200,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, X-reflected, for slot 6.
@@ -3089,7 +3089,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 210,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Sine on Y, both axes reflected, for slot 7.
@@ -3106,7 +3106,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 220,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
 
             // Cosine on Y, both axes reflected, for slot 8.
@@ -3123,7 +3123,7 @@ namespace StarterGame2D.WaveDefinitions
                 maxSpawnTime: 230,
                 maxEnemiesToSpawn: MAX_ENEMIES_TO_SPAWN_50,
                 tickWaitBeforeEnable: TIME_BEFORE_TICK_ENABLE_ZERO,
-                spawnDuration: 5
+                spawnDuration: SPAWN_DURATION
             );
         }
 
