@@ -974,7 +974,7 @@ namespace StarterGame2D.WaveDefinitions
         private void doInitGhost1()
         {
             ghost1MountSceneObj = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>(ROBOT_MOUNT_TEMPLATE).Clone() as T2DSceneObject;
-            T2DLinkPointComponent defenseMountLinkPointComponent = ghost1MountSceneObj.Components.FindComponent<T2DLinkPointComponent>();
+            T2DLinkPointComponent ghost1MountLinkPointComponent = ghost1MountSceneObj.Components.FindComponent<T2DLinkPointComponent>();
 
             // A 175 by 200 mount over 17 cells gives about 10.3 by 11.8 units per cell.
             ghost1MountSceneObj.Size = new Vector2(175f, 200f);
@@ -1152,7 +1152,7 @@ namespace StarterGame2D.WaveDefinitions
                     {
                         // Both axes divide by 17. For example, cell y=8, x=9 sits at (0.47,
                         // -0.53).
-                        defenseMountLinkPointComponent.AddLinkPoint("linkPoint" + y + "-" + x, new Vector2((float)y / 17, (float)(-x) / 17), ghost1MountSceneObj.Rotation);
+                        ghost1MountLinkPointComponent.AddLinkPoint("linkPoint" + y + "-" + x, new Vector2((float)y / 17, (float)(-x) / 17), ghost1MountSceneObj.Rotation);
                         ghost1Block.Mount(ghost1MountSceneObj, "linkPoint" + y + "-" + x, true);
                     }
                 }
@@ -1195,7 +1195,7 @@ namespace StarterGame2D.WaveDefinitions
         private T2DSceneObject doMoveToForeground(T2DSceneObject spawnedEnemy)
         {
             ((T2DAnimatedSprite)spawnedEnemy).StartFrame = 1;
-            ((T2DSceneObject)((T2DAnimatedSprite)spawnedEnemy)).Layer = 1;
+            ((T2DAnimatedSprite)spawnedEnemy).Layer = 1;
 
             return spawnedEnemy;
         }
