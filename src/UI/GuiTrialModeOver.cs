@@ -58,22 +58,22 @@ namespace StarterGame2D.UI
             //****************************************************
             // Initialize them externally, otherwise you're going to have to either use
             // the builder pattern style, or initialize the order in which they appear inside class
-            GUIText text1 = new GUIText();
-            GUIText text2 = new GUIText();
+            GUIText thanksLabel = new GUIText();
+            GUIText forPlayingLabel = new GUIText();
 
             //------------------------------------------------------------
             // lets add two messages for the purchase screen.
             // the style for both is the same.
 
-            text1.Style = doBuildTextStyle();
-            text2.Style = doBuildTextStyle();
+            thanksLabel.Style = doBuildTextStyle();
+            forPlayingLabel.Style = doBuildTextStyle();
 
             //---------------------------------------------
             // create our two messagge instances and add them externally
             // otherwise the order in wich they are added is off by one for some reason.
 
-            text1 = doBuildBuildText(text1);
-            text2 = doBuildText2(text2);
+            thanksLabel = doBuildBuildText(thanksLabel);
+            forPlayingLabel = doBuildText2(forPlayingLabel);
 
             //------------------------------------------------------------
             // we will have three options lastly.  The buttons for it, will need some style settings as well.
@@ -81,17 +81,17 @@ namespace StarterGame2D.UI
             GUIButtonStyle optionsStyle = doBuildButtonStyle();
 
             // horizontal offset that centers the buttons on screen
-            float viewportWidth = (Game.Instance.GraphicsDevice.Viewport.Width - 550) / 2;
+            float buttonsX = (Game.Instance.GraphicsDevice.Viewport.Width - 550) / 2;
 
             // A third of the height minus 50; for 720 this is 190, putting buttons at 490, 565 and
             // 640, 75 apart.
-            float viewportHeight = Game.Instance.GraphicsDevice.Viewport.Height / 3 - 50;
+            float buttonsY = Game.Instance.GraphicsDevice.Viewport.Height / 3 - 50;
 
             // need to pass in an identifer for which index controller to listen to (keyboard is managed separately)
 
             option1 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF+Game.playerControllerIndex);
             option1.Style = optionsStyle;
-            option1.Position = new Vector2((viewportWidth) + 25, viewportHeight + 300);
+            option1.Position = new Vector2(buttonsX + 25, buttonsY + 300);
             option1.Size = new Vector2(500, 70);
             option1.Visible = true;
             option1.Folder = this;
@@ -113,7 +113,7 @@ namespace StarterGame2D.UI
 
             option2 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex); // create a button
             option2.Style = optionsStyle; // apply style
-            option2.Position = new Vector2((viewportWidth) + 25, viewportHeight + 375); // make sure they're all in a straight line
+            option2.Position = new Vector2(buttonsX + 25, buttonsY + 375); // make sure they're all in a straight line
             option2.Size = new Vector2(500, 70); // size of button
             option2.Visible = true;
             option2.Folder = this;
@@ -124,7 +124,7 @@ namespace StarterGame2D.UI
 
             option3 = new GUIButton(GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex);
             option3.Style = optionsStyle;
-            option3.Position = new Vector2((viewportWidth) + 25, viewportHeight + 450);
+            option3.Position = new Vector2(buttonsX + 25, buttonsY + 450);
             option3.Size = new Vector2(500, 70);
             option3.Visible = true;
             option3.Folder = this;
@@ -251,21 +251,21 @@ namespace StarterGame2D.UI
 
             if (GuiConstants.XBOX360_BUILD)
             {
-                int deviceID1 = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF+Game.playerControllerIndex);
+                int gamepadDevice = InputManager.Instance.FindDevice(GameConstants.PLAYER_XBOX_CONTROLLER_REF+Game.playerControllerIndex);
 
                 // The pad only binds Select; pad movement is left to the buttons' own focus
                 // handling.
-                InputMap.BindCommand(deviceID1, (int)GarageGames.Torque.Platform.XGamePadDevice.GamePadObjects.A, null, Select);
+                InputMap.BindCommand(gamepadDevice, (int)GarageGames.Torque.Platform.XGamePadDevice.GamePadObjects.A, null, Select);
                  
             }
 
             if(GuiConstants.KEYBOARD_BUILD)
             {
-                int deviceID2 = InputManager.Instance.FindDevice(GameConstants.PLAYER_KEYBOARD_REF);
+                int keyboardDevice = InputManager.Instance.FindDevice(GameConstants.PLAYER_KEYBOARD_REF);
 
-                InputMap.BindCommand(deviceID2, (int)Microsoft.Xna.Framework.Input.Keys.Down, null, MoveDown);
-                InputMap.BindCommand(deviceID2, (int)Microsoft.Xna.Framework.Input.Keys.Up, null, MoveUp);
-                InputMap.BindCommand(deviceID2, (int)Microsoft.Xna.Framework.Input.Keys.Enter, null, Select);   
+                InputMap.BindCommand(keyboardDevice, (int)Microsoft.Xna.Framework.Input.Keys.Down, null, MoveDown);
+                InputMap.BindCommand(keyboardDevice, (int)Microsoft.Xna.Framework.Input.Keys.Up, null, MoveUp);
+                InputMap.BindCommand(keyboardDevice, (int)Microsoft.Xna.Framework.Input.Keys.Enter, null, Select);   
 
             }
 
