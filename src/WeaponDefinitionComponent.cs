@@ -57,14 +57,14 @@ namespace StarterGame2D
         public override void CopyTo(TorqueComponent obj)
         {
 			base.CopyTo(obj);
-            WeaponDefinitionComponent loWeaponDefinitionComponent = obj as WeaponDefinitionComponent;
-            loWeaponDefinitionComponent.pProjectileTemplate = pProjectileTemplate; 
-            loWeaponDefinitionComponent.pProjectileTemplateLaser = pProjectileTemplateLaser; 
-            loWeaponDefinitionComponent.pWeaponAngle = weaponAngle;
+            WeaponDefinitionComponent clone = obj as WeaponDefinitionComponent;
+            clone.pProjectileTemplate = pProjectileTemplate; 
+            clone.pProjectileTemplateLaser = pProjectileTemplateLaser; 
+            clone.pWeaponAngle = weaponAngle;
             // The event name field is copied directly, so the copy listens on the same event once
             // it registers.
-            loWeaponDefinitionComponent.onFireWeaponEventName = onFireWeaponEventName;
-            loWeaponDefinitionComponent.pIsDualForwardFireEnabled = isDualForwardFireEnabled; 
+            clone.onFireWeaponEventName = onFireWeaponEventName;
+            clone.pIsDualForwardFireEnabled = isDualForwardFireEnabled; 
 		}
 
         public void doFireWeapon()
@@ -143,78 +143,78 @@ namespace StarterGame2D
         {
             
            
-            T2DSceneObject loProjectileTemplateLeftFire = projectileTemplate.Clone() as T2DSceneObject;
-            ProjectileDefinitionComponent loProjDefLeftFire = loProjectileTemplateLeftFire.Components.FindComponent<ProjectileDefinitionComponent>();
-            loProjDefLeftFire.pProjectileAngle = weaponAngle;
+            T2DSceneObject leftProjectile = projectileTemplate.Clone() as T2DSceneObject;
+            ProjectileDefinitionComponent leftProjectileDefinition = leftProjectile.Components.FindComponent<ProjectileDefinitionComponent>();
+            leftProjectileDefinition.pProjectileAngle = weaponAngle;
             // Velocity is set from the definition after its angle is assigned, so the direction
             // reflects weaponAngle only if pProjectileDirection is derived from pProjectileAngle.
-            loProjectileTemplateLeftFire.Physics.Velocity = loProjDefLeftFire.pProjectileDirection * loProjDefLeftFire.pProjectileSpeed;
+            leftProjectile.Physics.Velocity = leftProjectileDefinition.pProjectileDirection * leftProjectileDefinition.pProjectileSpeed;
 
             //2 shots are fired from the sceneObject
             //Create the projectile
             //Set Position
             if (weaponAngle == 0)
-                loProjectileTemplateLeftFire.Position = SceneObject.Position + new Vector2(2, -2);
+                leftProjectile.Position = SceneObject.Position + new Vector2(2, -2);
             else if (weaponAngle == 180)
-                loProjectileTemplateLeftFire.Position = SceneObject.Position + new Vector2(-2, 2);
+                leftProjectile.Position = SceneObject.Position + new Vector2(-2, 2);
             else if (weaponAngle == 90)
-                loProjectileTemplateLeftFire.Position = SceneObject.Position + new Vector2(2, 2);
+                leftProjectile.Position = SceneObject.Position + new Vector2(2, 2);
             else if (weaponAngle == 270)
-                loProjectileTemplateLeftFire.Position = SceneObject.Position + new Vector2(-2, -2);
+                leftProjectile.Position = SceneObject.Position + new Vector2(-2, -2);
 
-            loProjectileTemplateLeftFire.Rotation = SceneObject.Rotation; 
+            leftProjectile.Rotation = SceneObject.Rotation; 
 
-            TorqueObjectDatabase.Instance.Register(loProjectileTemplateLeftFire);
+            TorqueObjectDatabase.Instance.Register(leftProjectile);
              
         
             //now do right fire. Classic mirrowring fire.
-            T2DSceneObject loProjectileTemplateRightFire = projectileTemplate.Clone() as T2DSceneObject;
-            ProjectileDefinitionComponent loProjectileDefinitionRightFire = loProjectileTemplateRightFire.Components.FindComponent<ProjectileDefinitionComponent>();
-            loProjectileDefinitionRightFire.pProjectileAngle = weaponAngle;
-            loProjectileTemplateRightFire.Physics.Velocity = loProjectileDefinitionRightFire.pProjectileDirection * loProjectileDefinitionRightFire.pProjectileSpeed;
+            T2DSceneObject rightProjectile = projectileTemplate.Clone() as T2DSceneObject;
+            ProjectileDefinitionComponent rightProjectileDefinition = rightProjectile.Components.FindComponent<ProjectileDefinitionComponent>();
+            rightProjectileDefinition.pProjectileAngle = weaponAngle;
+            rightProjectile.Physics.Velocity = rightProjectileDefinition.pProjectileDirection * rightProjectileDefinition.pProjectileSpeed;
 
 
             // Each offset mirrors the left shot across the firing axis; at angle 0 the shots sit
             // at x +2 and -2, both at y -2.
             if (weaponAngle == 0)
-                loProjectileTemplateRightFire.Position = SceneObject.Position + new Vector2(-2, -2);
+                rightProjectile.Position = SceneObject.Position + new Vector2(-2, -2);
             else if (weaponAngle == 180)
-                loProjectileTemplateRightFire.Position = SceneObject.Position + new Vector2(2, 2);
+                rightProjectile.Position = SceneObject.Position + new Vector2(2, 2);
             else if (weaponAngle == 90)
-                loProjectileTemplateRightFire.Position = SceneObject.Position + new Vector2(2, -2);
+                rightProjectile.Position = SceneObject.Position + new Vector2(2, -2);
             else if (weaponAngle == 270)
-                loProjectileTemplateRightFire.Position = SceneObject.Position + new Vector2(-2, 2);
+                rightProjectile.Position = SceneObject.Position + new Vector2(-2, 2);
 
-            loProjectileTemplateRightFire.Rotation = SceneObject.Rotation;
-            TorqueObjectDatabase.Instance.Register(loProjectileTemplateRightFire);
+            rightProjectile.Rotation = SceneObject.Rotation;
+            TorqueObjectDatabase.Instance.Register(rightProjectile);
         }
 
         //CommandCenter weapon fire
         private void doFireFrontRearShots()
         {
 
-            T2DSceneObject loProjectileLaserTemplateFrontFire = projectileTemplateLaser.Clone() as T2DSceneObject;
-            ProjectileDefinitionComponent loProjDefLaserLeftFire = loProjectileLaserTemplateFrontFire.Components.FindComponent<ProjectileDefinitionComponent>();
-            loProjDefLaserLeftFire.pProjectileAngle = weaponAngle;
-            loProjectileLaserTemplateFrontFire.Physics.Velocity = loProjDefLaserLeftFire.pProjectileDirection * loProjDefLaserLeftFire.pProjectileSpeed;
-            loProjectileLaserTemplateFrontFire.Position = SceneObject.Position;
-            loProjectileLaserTemplateFrontFire.Rotation = SceneObject.Rotation;
+            T2DSceneObject frontLaser = projectileTemplateLaser.Clone() as T2DSceneObject;
+            ProjectileDefinitionComponent frontLaserDefinition = frontLaser.Components.FindComponent<ProjectileDefinitionComponent>();
+            frontLaserDefinition.pProjectileAngle = weaponAngle;
+            frontLaser.Physics.Velocity = frontLaserDefinition.pProjectileDirection * frontLaserDefinition.pProjectileSpeed;
+            frontLaser.Position = SceneObject.Position;
+            frontLaser.Rotation = SceneObject.Rotation;
 
-            TorqueObjectDatabase.Instance.Register(loProjectileLaserTemplateFrontFire);
+            TorqueObjectDatabase.Instance.Register(frontLaser);
               
             //now do rear fire.
-            T2DSceneObject loProjectileLaserTemplateRearFire = (projectileTemplateLaser.Clone() as T2DSceneObject);
-            ProjectileDefinitionComponent loProjDefLaserLeftFire2 = loProjectileLaserTemplateRearFire.Components.FindComponent<ProjectileDefinitionComponent>();
+            T2DSceneObject rearLaser = projectileTemplateLaser.Clone() as T2DSceneObject;
+            ProjectileDefinitionComponent rearLaserDefinition = rearLaser.Components.FindComponent<ProjectileDefinitionComponent>();
             // The rear shot's angle is offset from the front one by the angle of the vector (0,
             // 90), and its rotation is offset by the same amount.
-            loProjDefLaserLeftFire2.pProjectileAngle = weaponAngle + T2DVectorUtil.AngleFromVector(new Vector2(0, 90));
-            loProjectileLaserTemplateRearFire.Physics.Velocity = loProjDefLaserLeftFire2.pProjectileDirection * loProjDefLaserLeftFire2.pProjectileSpeed;
+            rearLaserDefinition.pProjectileAngle = weaponAngle + T2DVectorUtil.AngleFromVector(new Vector2(0, 90));
+            rearLaser.Physics.Velocity = rearLaserDefinition.pProjectileDirection * rearLaserDefinition.pProjectileSpeed;
 
             // Both laser shots start at the owner's centre, with no offset.
-            loProjectileLaserTemplateRearFire.Position = SceneObject.Position;
-            loProjectileLaserTemplateRearFire.Rotation = SceneObject.Rotation + T2DVectorUtil.AngleFromVector(new Vector2(0, 90));
+            rearLaser.Position = SceneObject.Position;
+            rearLaser.Rotation = SceneObject.Rotation + T2DVectorUtil.AngleFromVector(new Vector2(0, 90));
 
-            TorqueObjectDatabase.Instance.Register(loProjectileLaserTemplateRearFire); 
+            TorqueObjectDatabase.Instance.Register(rearLaser); 
         }
 
     };
