@@ -113,8 +113,8 @@ namespace StarterGame2D
 
             if (resetCampaignFlag)
             {
-                T2DScroller tmpScrollerField = TorqueObjectDatabase.Instance.FindObject<T2DScroller>("ailenWritingScoller");
-                tmpScrollerField.Material = TorqueObjectDatabase.Instance.FindObject<T2DStaticSprite>("scrollerStarField").Material;
+                T2DScroller scrollerField = TorqueObjectDatabase.Instance.FindObject<T2DScroller>("ailenWritingScoller");
+                scrollerField.Material = TorqueObjectDatabase.Instance.FindObject<T2DStaticSprite>("scrollerStarField").Material;
 
                 isCampaignMode = true;
                 LevelManagerState = LEVELMANAGER_STATE.LADYBUG_LEVEL;
@@ -213,18 +213,18 @@ namespace StarterGame2D
             ref T2DResolveCollisionDelegate resolve,
             ref T2DCollisionMaterial physicsMaterial)
         {
-            ObjectTypeComponent tmpObjTypeComp = victimObject.Components.FindComponent<ObjectTypeComponent>();
-            if (tmpObjTypeComp != null)
+            ObjectTypeComponent victimObjectType = victimObject.Components.FindComponent<ObjectTypeComponent>();
+            if (victimObjectType != null)
             {
-                TorqueObjectType tmpEnemyType = tmpObjTypeComp.pObjectType;
-                if (tmpEnemyType.Name == "objPlayer")
+                TorqueObjectType victimType = victimObjectType.pObjectType;
+                if (victimType.Name == "objPlayer")
                 {
                     ProcessDamagingCollision(damageSourceObject, victimObject, collisionInfo, ref resolve, ref physicsMaterial);
                     return;
                 }
             }
 
-            if (tmpObjTypeComp != null && tmpObjTypeComp.pObjectType.Name == "objProjectile")
+            if (victimObjectType != null && victimObjectType.pObjectType.Name == "objProjectile")
             {
                 if (collisionInfo.CollisionPollyName != null && collisionInfo.CollisionPollyName == "damageable")
                 {
@@ -260,8 +260,8 @@ namespace StarterGame2D
                  && victimObject.Components.FindComponent<DestructableObjectComponent>().pIsDamageable == true)
             {
 
-                ObjectTypeComponent tmpObjTypeComp = victimObject.Components.FindComponent<ObjectTypeComponent>();
-                if (tmpObjTypeComp != null && damageSourceObject.Collision.CollidesWith.Name == tmpObjTypeComp.pObjectType.Name)
+                ObjectTypeComponent victimObjectType = victimObject.Components.FindComponent<ObjectTypeComponent>();
+                if (victimObjectType != null && damageSourceObject.Collision.CollidesWith.Name == victimObjectType.pObjectType.Name)
                 {
 
                     ProcessDamagingCollision(damageSourceObject, victimObject, collisionInfo, ref resolve, ref physicsMaterial);
@@ -285,22 +285,22 @@ namespace StarterGame2D
         {
 
 
-            DestructableObjectComponent tmpVictimObjDamageComponent = victimObject.Components.FindComponent<DestructableObjectComponent>();
-            ProjectileDefinitionComponent tmpProjectileComponent = damageSourceObject.Components.FindComponent<ProjectileDefinitionComponent>();
-            if (tmpVictimObjDamageComponent != null)
+            DestructableObjectComponent victimDamageComponent = victimObject.Components.FindComponent<DestructableObjectComponent>();
+            ProjectileDefinitionComponent sourceProjectileComponent = damageSourceObject.Components.FindComponent<ProjectileDefinitionComponent>();
+            if (victimDamageComponent != null)
             {
-                tmpVictimObjDamageComponent.doReduceHealth(tmpProjectileComponent.pDamageAmount);
-                if (tmpVictimObjDamageComponent.pCurrentHealth <= 0)
+                victimDamageComponent.doReduceHealth(sourceProjectileComponent.pDamageAmount);
+                if (victimDamageComponent.pCurrentHealth <= 0)
                 {
                     // Rumble is only requested for a positive level, so a rumble level of 0 leaves
                     // the controller alone.
-                    if (tmpVictimObjDamageComponent.pRumbleLevel > 0.0f)
+                    if (victimDamageComponent.pRumbleLevel > 0.0f)
                     {
-                        Game.GameState.pActivePlayer.Components.FindComponent<PlayerMovementComponent>().doUpdateRumble(tmpVictimObjDamageComponent.pRumbleLevel, tmpVictimObjDamageComponent.pRumbleLevel, tmpVictimObjDamageComponent.pRumbleDuration);
+                        Game.GameState.pActivePlayer.Components.FindComponent<PlayerMovementComponent>().doUpdateRumble(victimDamageComponent.pRumbleLevel, victimDamageComponent.pRumbleLevel, victimDamageComponent.pRumbleDuration);
                     }
-                    tmpVictimObjDamageComponent.doPlayDestructionEffect();
+                    victimDamageComponent.doPlayDestructionEffect();
 
-                    DoPlayDestructionEffect(tmpVictimObjDamageComponent, victimObject);
+                    DoPlayDestructionEffect(victimDamageComponent, victimObject);
 
 
                     if (activeEnemies.Contains(victimObject) == true)
@@ -310,27 +310,27 @@ namespace StarterGame2D
 
                     // Camera shake needs the flag plus a positive level and a positive duration. A
                     // zero in either one skips the zoom-out too.
-                    if (tmpVictimObjDamageComponent.pCameraShakeOnDestroyEnabled == true
-                        && tmpVictimObjDamageComponent.pCameraShakeLevel > 0.0f
-                        && tmpVictimObjDamageComponent.pCameraShakeDuration > 0.0f)
+                    if (victimDamageComponent.pCameraShakeOnDestroyEnabled == true
+                        && victimDamageComponent.pCameraShakeLevel > 0.0f
+                        && victimDamageComponent.pCameraShakeDuration > 0.0f)
                     {
                         
                         Game._myGame.doZoomCameraOut();
                         // Casting to camera class is to give it  2D shake memebr method
-                        ((T2DSceneCamera)Game._myGame.playerFollowCamera).StartShake(tmpVictimObjDamageComponent.pCameraShakeLevel, tmpVictimObjDamageComponent.pCameraShakeDuration);
+                        ((T2DSceneCamera)Game._myGame.playerFollowCamera).StartShake(victimDamageComponent.pCameraShakeLevel, victimDamageComponent.pCameraShakeDuration);
                     }
                     victimObject.Physics.Velocity = new Vector2(0.0f, 0.0f);
 
                     // An enemy held by a locked swarm keeps existing after it dies. It is stopped
                     // but not deleted, so the swarm logic stays in charge of it.
-                    bool tmpIsSwarmLocked = false;
-                    AI_SwarmingBehaviorComponent tmpAISwarmComp = victimObject.Components.FindComponent<AI_SwarmingBehaviorComponent>();
-                    if (tmpAISwarmComp != null)
+                    bool isSwarmLocked = false;
+                    AI_SwarmingBehaviorComponent swarmComponent = victimObject.Components.FindComponent<AI_SwarmingBehaviorComponent>();
+                    if (swarmComponent != null)
                     {
-                        tmpIsSwarmLocked = tmpAISwarmComp.isLocked;
+                        isSwarmLocked = swarmComponent.isLocked;
                     }
 
-                    if (tmpIsSwarmLocked == false)
+                    if (isSwarmLocked == false)
                     {
                         victimObject.Components.FindComponent<DestructableObjectComponent>().SceneObject.MarkForDelete = true;
                     }
@@ -338,31 +338,31 @@ namespace StarterGame2D
                 }
                 else
                 {
-                    DoPlayDamagingEffect(tmpVictimObjDamageComponent, victimObject, damageSourceObject);
+                    DoPlayDamagingEffect(victimDamageComponent, victimObject, damageSourceObject);
                 }
 
 
 
 
-                ProjectileDefinitionComponent tmpDamageSourceProjectileComponent = victimObject.Components.FindComponent<ProjectileDefinitionComponent>();
-                if (tmpDamageSourceProjectileComponent != null)
+                ProjectileDefinitionComponent victimProjectileComponent = victimObject.Components.FindComponent<ProjectileDefinitionComponent>();
+                if (victimProjectileComponent != null)
                 {
-                    damageSourceObject.Components.FindComponent<DestructableObjectComponent>().doReduceHealth(tmpDamageSourceProjectileComponent.pDamageAmount);
+                    damageSourceObject.Components.FindComponent<DestructableObjectComponent>().doReduceHealth(victimProjectileComponent.pDamageAmount);
                 }
 
                 if (damageSourceObject.Components.FindComponent<DestructableObjectComponent>().pCurrentHealth <= 0)
                 {
                     damageSourceObject.Physics.Velocity = new Vector2(0.0f, 0.0f);
 
-                    bool tmpIsSwarmLocked = false;
+                    bool isSwarmLocked = false;
                     // The source's own swarm lock decides whether the source is deleted.
-                    AI_SwarmingBehaviorComponent tmpAISwarmComp = damageSourceObject.Components.FindComponent<AI_SwarmingBehaviorComponent>();
-                    if (tmpAISwarmComp != null)
+                    AI_SwarmingBehaviorComponent swarmComponent = damageSourceObject.Components.FindComponent<AI_SwarmingBehaviorComponent>();
+                    if (swarmComponent != null)
                     {
-                        tmpIsSwarmLocked = tmpAISwarmComp.isLocked;
+                        isSwarmLocked = swarmComponent.isLocked;
                     }
 
-                    if (tmpIsSwarmLocked == false)
+                    if (isSwarmLocked == false)
                     {
                         damageSourceObject.MarkForDelete = true;
                     }
@@ -386,22 +386,22 @@ namespace StarterGame2D
         public static void DoApplyManualDamage(T2DSceneObject victimObject, Boolean addToSCore)
         {
 
-            DestructableObjectComponent tmpVictimObjDamageComponent = victimObject.Components.FindComponent<DestructableObjectComponent>();
-            if (tmpVictimObjDamageComponent != null)
+            DestructableObjectComponent victimDamageComponent = victimObject.Components.FindComponent<DestructableObjectComponent>();
+            if (victimDamageComponent != null)
             {
-                tmpVictimObjDamageComponent.doReduceHealth(1000, addToSCore);
-                if (tmpVictimObjDamageComponent.pCurrentHealth <= 0)
+                victimDamageComponent.doReduceHealth(1000, addToSCore);
+                if (victimDamageComponent.pCurrentHealth <= 0)
                 {
                     if (addToSCore)
                     {
-                        Game.GameState.pActivePlayer.Components.FindComponent<PlayerMovementComponent>().doUpdateRumble(tmpVictimObjDamageComponent.pRumbleLevel, tmpVictimObjDamageComponent.pRumbleLevel, tmpVictimObjDamageComponent.pRumbleDuration);
-                        DoPlayDestructionEffect(tmpVictimObjDamageComponent, victimObject);
+                        Game.GameState.pActivePlayer.Components.FindComponent<PlayerMovementComponent>().doUpdateRumble(victimDamageComponent.pRumbleLevel, victimDamageComponent.pRumbleLevel, victimDamageComponent.pRumbleDuration);
+                        DoPlayDestructionEffect(victimDamageComponent, victimObject);
 
                         victimObject.Physics.Velocity = new Vector2(0.0f, 0.0f);
 
                     }
                 }
-                tmpVictimObjDamageComponent.SceneObject.MarkForDelete = true;
+                victimDamageComponent.SceneObject.MarkForDelete = true;
                 if (activeEnemies.Contains(victimObject) == true)
                 {
                     activeEnemies.Remove(victimObject);
@@ -414,13 +414,13 @@ namespace StarterGame2D
         {
             // The effect is a clone of the template, placed at the point of impact and registered
             // as its own object. The template itself is never shown.
-            T2DParticleEffect tmpParticelEffect = victimObject.Components.FindComponent<DestructableObjectComponent>().pDamagingParticleEffect;
+            T2DParticleEffect particleEffectTemplate = victimObject.Components.FindComponent<DestructableObjectComponent>().pDamagingParticleEffect;
 
-            if (tmpParticelEffect != null)
+            if (particleEffectTemplate != null)
             {
-                T2DParticleEffect tmpParticelEffect2 = (T2DParticleEffect)tmpParticelEffect.Clone();
-                tmpParticelEffect2.Position = damageSourceObject.Position;
-                TorqueObjectDatabase.Instance.Register(tmpParticelEffect2);
+                T2DParticleEffect particleEffect = (T2DParticleEffect)particleEffectTemplate.Clone();
+                particleEffect.Position = damageSourceObject.Position;
+                TorqueObjectDatabase.Instance.Register(particleEffect);
             }
         }
 
@@ -447,37 +447,37 @@ namespace StarterGame2D
         {
             // Destruction effects are placed at the victim's position, unlike the damage effect,
             // which is placed at the source's position.
-            T2DParticleEffect tmpParticelEffect = victimObject.Components.FindComponent<DestructableObjectComponent>().pDestructionParticleEffect;
+            T2DParticleEffect particleEffectTemplate = victimObject.Components.FindComponent<DestructableObjectComponent>().pDestructionParticleEffect;
 
-            if (tmpParticelEffect != null)
+            if (particleEffectTemplate != null)
             {
-                T2DParticleEffect tmpParticelEffect2 = (T2DParticleEffect)tmpParticelEffect.Clone();
-                tmpParticelEffect2.Position = victimObjectDamageComponent.SceneObject.Position;
-                TorqueObjectDatabase.Instance.Register(tmpParticelEffect2);
+                T2DParticleEffect particleEffect = (T2DParticleEffect)particleEffectTemplate.Clone();
+                particleEffect.Position = victimObjectDamageComponent.SceneObject.Position;
+                TorqueObjectDatabase.Instance.Register(particleEffect);
             }
         }
 
         private static void DoInstanceDestructionAnimation(DestructableObjectComponent victimObjectDamageComponent, T2DSceneObject victimObject)
         {
-            T2DAnimatedSprite tmpDestructionAnimation = victimObject.Components.FindComponent<DestructableObjectComponent>().pDestructionAnimation;
-            if (tmpDestructionAnimation != null)
+            T2DAnimatedSprite destructionAnimationTemplate = victimObject.Components.FindComponent<DestructableObjectComponent>().pDestructionAnimation;
+            if (destructionAnimationTemplate != null)
             {
-                T2DAnimatedSprite tmpDestructionAnimation2 = (T2DAnimatedSprite)tmpDestructionAnimation.Clone();
+                T2DAnimatedSprite destructionAnimation = (T2DAnimatedSprite)destructionAnimationTemplate.Clone();
 
-                tmpDestructionAnimation2.Position = victimObjectDamageComponent.SceneObject.Position;
-                TorqueObjectDatabase.Instance.Register(tmpDestructionAnimation2);
+                destructionAnimation.Position = victimObjectDamageComponent.SceneObject.Position;
+                TorqueObjectDatabase.Instance.Register(destructionAnimation);
             }
         }
 
         private static void DoInstanceDestructionDistortionAnimation(DestructableObjectComponent victimObjectDamageComponent, T2DSceneObject victimObject)
         {
-            T2DAnimatedSprite tmpDestructionAnimation = victimObject.Components.FindComponent<DestructableObjectComponent>().pDestructionDistortionAnim;
-            if (tmpDestructionAnimation != null)
+            T2DAnimatedSprite destructionAnimationTemplate = victimObject.Components.FindComponent<DestructableObjectComponent>().pDestructionDistortionAnim;
+            if (destructionAnimationTemplate != null)
             {
-                T2DAnimatedSprite tmpDestructionAnimation2 = (T2DAnimatedSprite)tmpDestructionAnimation.Clone();
+                T2DAnimatedSprite destructionAnimation = (T2DAnimatedSprite)destructionAnimationTemplate.Clone();
 
-                tmpDestructionAnimation2.Position = victimObjectDamageComponent.SceneObject.Position;
-                TorqueObjectDatabase.Instance.Register(tmpDestructionAnimation2);
+                destructionAnimation.Position = victimObjectDamageComponent.SceneObject.Position;
+                TorqueObjectDatabase.Instance.Register(destructionAnimation);
 
             }
         }
@@ -550,8 +550,8 @@ namespace StarterGame2D
                 return;
             }
 
-            GamePadState tmpGamePad = GamePad.GetState(Game.playerIndex);
-            if (tmpGamePad.IsConnected == false)
+            GamePadState gamePadState = GamePad.GetState(Game.playerIndex);
+            if (gamePadState.IsConnected == false)
             {
                 Game._myGame.pauseGame();
                 return;
@@ -756,7 +756,7 @@ namespace StarterGame2D
             }
 
             // Register for the tick callback...
-            ProcessList.Instance.AddTickCallback(Owner, this as ITickObject, 1);
+            ProcessList.Instance.AddTickCallback(Owner, this, 1);
 
             return true;
         }
