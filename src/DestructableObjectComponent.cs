@@ -174,34 +174,34 @@ namespace StarterGame2D
             base.CopyTo(obj);
 
             // type cast reference to our type
-            DestructableObjectComponent t = (DestructableObjectComponent)obj;
+            DestructableObjectComponent clone = (DestructableObjectComponent)obj;
 
-            t.pMaxHealth = this.pMaxHealth;
-            t.pCurrentHealth = this.pCurrentHealth;
+            clone.pMaxHealth = this.pMaxHealth;
+            clone.pCurrentHealth = this.pCurrentHealth;
 
-            t.pDestructionParticleEffect = this.pDestructionParticleEffect;
-            t.damagingParticleEffect = this.pDamagingParticleEffect;
+            clone.pDestructionParticleEffect = this.pDestructionParticleEffect;
+            clone.damagingParticleEffect = this.pDamagingParticleEffect;
 
-            t.pOnDestroyedMusicCueName = this.onDestroyedSoundEffectCueName;
-            t.onDestroyedSoundEffectCueName = this.onDestroyedSoundEffectCueName;
+            clone.pOnDestroyedMusicCueName = this.onDestroyedSoundEffectCueName;
+            clone.onDestroyedSoundEffectCueName = this.onDestroyedSoundEffectCueName;
 
-            t.pOnDamageSoundEffectCueName = this.onDamageSoundEffectCueName;
+            clone.pOnDamageSoundEffectCueName = this.onDamageSoundEffectCueName;
 
-            t.pDestructionAnimation = this.pDestructionAnimation;
-            t.destructionDistortionAnimation = this.pDestructionDistortionAnim;
+            clone.pDestructionAnimation = this.pDestructionAnimation;
+            clone.destructionDistortionAnimation = this.pDestructionDistortionAnim;
 
-            t.pScoreValue = this.pScoreValue;
+            clone.pScoreValue = this.pScoreValue;
 
-            t.pRumbleLevel = this.pRumbleLevel;
-            t.pRumbleDuration = this.pRumbleDuration;
+            clone.pRumbleLevel = this.pRumbleLevel;
+            clone.pRumbleDuration = this.pRumbleDuration;
 
-            t.pCameraShakeOnDestroyEnabled = this.pCameraShakeOnDestroyEnabled;
-            t.pCameraShakeLevel = this.pCameraShakeLevel;
-            t.pCameraShakeDuration = this.pCameraShakeDuration;
+            clone.pCameraShakeOnDestroyEnabled = this.pCameraShakeOnDestroyEnabled;
+            clone.pCameraShakeLevel = this.pCameraShakeLevel;
+            clone.pCameraShakeDuration = this.pCameraShakeDuration;
 
-            t.pGamePadRumbleEnabled = this.pGamePadRumbleEnabled;
+            clone.pGamePadRumbleEnabled = this.pGamePadRumbleEnabled;
 
-            t.pIsDamageable = this.pIsDamageable;
+            clone.pIsDamageable = this.pIsDamageable;
         }
 
         /// <summary>
@@ -230,17 +230,17 @@ namespace StarterGame2D
 
                 // Objects without an ObjectTypeComponent never take the destroy path. They only
                 // count a hit and play the damage sound, even at zero health.
-                ObjectTypeComponent tempRef = Owner.Components.FindComponent<ObjectTypeComponent>();
-                if (tempRef != null)
+                ObjectTypeComponent objectType = Owner.Components.FindComponent<ObjectTypeComponent>();
+                if (objectType != null)
                 {
                     // Zero counts as destroyed.
                     if (currentHealth <= 0)
                     {
-                        doDetermineDestroyedObjectType(tempRef, addToScore);
+                        doDetermineDestroyedObjectType(objectType, addToScore);
                     }
                     else if (currentHealth > 0)
                     {
-                        doNonPlayerObjectDestroyedUpdate(tempRef);
+                        doObjectDamagedUpdate(objectType);
                     }
                 }
                 else
@@ -335,12 +335,12 @@ namespace StarterGame2D
 
         private void doReduceFloatingHealthBar()
         {
-            FloatingHealthBarComponent tempRef = Owner.Components.FindComponent<FloatingHealthBarComponent>();
+            FloatingHealthBarComponent healthBar = Owner.Components.FindComponent<FloatingHealthBarComponent>();
 
-            if (tempRef != null)
+            if (healthBar != null)
             {
                 //Float health bar needs to know these values
-                tempRef.doUpdateHealthBar(pMaxHealth, pCurrentHealth);
+                healthBar.doUpdateHealthBar(pMaxHealth, pCurrentHealth);
                 
             }
         }
@@ -381,10 +381,10 @@ namespace StarterGame2D
         /// Projectiles never score. When addToScore is false, a kill adds neither score nor a hit
         /// count.
         /// </summary>
-        private void doEnemyDeath(ObjectTypeComponent temp, bool addToScore)
+        private void doEnemyDeath(ObjectTypeComponent objectType, bool addToScore)
         {
 
-            if (temp.pObjectInstanceName != "objProjectile")
+            if (objectType.pObjectInstanceName != "objProjectile")
             {
                 if (addToScore)
                 {
@@ -396,15 +396,15 @@ namespace StarterGame2D
 
         private void doEnemeyDamageAbsorbCheck()
         {
-            AI_DamageAbsorberComponent tempRef = SceneObject.Components.FindComponent<AI_DamageAbsorberComponent>();
+            AI_DamageAbsorberComponent damageAbsorber = SceneObject.Components.FindComponent<AI_DamageAbsorberComponent>();
 
-            if (tempRef != null)
+            if (damageAbsorber != null)
             {
-                tempRef.doPuffUp();
+                damageAbsorber.doPuffUp();
             }
         }
 
-        private void doDetermineDestroyedObjectType(ObjectTypeComponent temp, bool addToScore)
+        private void doDetermineDestroyedObjectType(ObjectTypeComponent objectType, bool addToScore)
         {
             // The destruction sound is tied to addToScore, so kills that do not score are silent.
             if (addToScore)
@@ -414,13 +414,13 @@ namespace StarterGame2D
             }
 
             // The player is identified only by the instance name "objPlayer".
-            if (temp.pObjectInstanceName == "objPlayer")
+            if (objectType.pObjectInstanceName == "objPlayer")
             {
                 doPlayerDeath();
             }
             else
             {
-                doEnemyDeath(temp, addToScore);
+                doEnemyDeath(objectType, addToScore);
             }
             
         }
@@ -428,9 +428,9 @@ namespace StarterGame2D
         /// <summary>
         /// Projectiles take damage silently, with no sound, hit count or absorb reaction.
         /// </summary>
-        private void doNonPlayerObjectDestroyedUpdate(ObjectTypeComponent temp)
+        private void doObjectDamagedUpdate(ObjectTypeComponent objectType)
         {
-            if (temp.pObjectInstanceName != "objProjectile")
+            if (objectType.pObjectInstanceName != "objProjectile")
             {
                 //Run Damage FX for Enemies After Checking for DMG absorb
                 doEnemeyDamageAbsorbCheck();
