@@ -182,7 +182,7 @@ namespace StarterGame2D
             }
         }
 
-        private void doUpdateChase(float elapsedTime)
+        private void doUpdateChase(float dt)
         {
             
             // While no player is active, chasers drift upward at a fixed speed instead of homing
@@ -213,7 +213,7 @@ namespace StarterGame2D
         /// Avoiders always face the player but move only inside avoidMinDistance, and stop once
         /// outside it.
         /// </summary>
-        private void doUpdateAvoid(float elapsedTime)
+        private void doUpdateAvoid(float dt)
         {
             float degrees = T2DVectorUtil.AngleFromTarget(chasingSceneObject.Position,
                         targetSceneObject.Position);
@@ -232,7 +232,7 @@ namespace StarterGame2D
                 chasingSceneObject.Physics.Velocity = Vector2.Zero;
             }
         }
-        private void doFindNewActivePlayerEventHandler(string eventName, string projectileTemplateName)
+        private void doFindNewActivePlayerEventHandler(string eventName, string eventData)
         {
             targetSceneObject = Game.GameState.pActivePlayer;
         }

@@ -44,7 +44,7 @@ namespace StarterGame2D
         {
             get
             {
-                return ( targetSceneObject); 
+                return targetSceneObject; 
             }
             set
             {
@@ -99,13 +99,13 @@ namespace StarterGame2D
         public override void CopyTo(TorqueComponent obj)
         {
             base.CopyTo(obj);
-            AI_FaceTarget t = obj as AI_FaceTarget;
+            AI_FaceTarget clone = obj as AI_FaceTarget;
 
-            t.pFaceTarget = faceTarget;
+            clone.pFaceTarget = faceTarget;
             // The tracked object is shared by reference, not cloned, so copies track the same
             // target.
-            t.pTrackSceneObject = targetSceneObject;
-            t.pUpDateFrequency = upDateFrequency;
+            clone.pTrackSceneObject = targetSceneObject;
+            clone.pUpDateFrequency = upDateFrequency;
 
 
         }
@@ -173,7 +173,7 @@ namespace StarterGame2D
             }
         }
 
-        private void doFindNewActivePlayerEventHandler(string eventName, string projectileTemplateName)
+        private void doFindNewActivePlayerEventHandler(string eventName, string eventData)
         {
            targetSceneObject = Game.GameState.pActivePlayer;
 

@@ -299,7 +299,7 @@ namespace StarterGame2D
         /// The second argument is the event's data string; it is ignored and the target is read
         /// again from the game state.
         /// </summary>
-        private void doFindNewActivePlayerEventHandler( string eventName, string projectileTemplateName)
+        private void doFindNewActivePlayerEventHandler( string eventName, string eventData)
         { 
             // target the new activePlayer
             targetSceneObject = Game.GameState.pActivePlayer;

@@ -345,7 +345,7 @@ namespace StarterGame2D
         /// <summary>
         /// The event data parameter is ignored; the target is always read back from the game state.
         /// </summary>
-        void doFindNewActivePlayerEventHandler(string eventName, string projectileTemplateName)
+        void doFindNewActivePlayerEventHandler(string eventName, string eventData)
         {
             targetObject = Game.GameState.pActivePlayer;
         }
