@@ -179,14 +179,14 @@ namespace StarterGame2D
             {
                 // give your enemies time to catch you...
                 // dont always launch an attack ...
-                int tmpRand = rand.Next(1, 100);
+                int chaseRoll = rand.Next(1, 100);
 
                 float distance = Vector2.Distance(proximityAttackCompRef.SceneObject.Position,
                     proximityAttackCompRef.pTargetObject.Position);
 
                 if (distance < 30)
                 {
-                    if (tmpRand <= 2)
+                    if (chaseRoll <= 2)
                     {
                         // they need something other than just shooting at u ....
                         aiState = AI_STATE_ENUM.AI_CHASE;
@@ -194,7 +194,7 @@ namespace StarterGame2D
                 }
                 else
                 {
-                    if (tmpRand <= 1)
+                    if (chaseRoll <= 1)
                     {
                         // they need something other than just shooting at u ....
                         aiState = AI_STATE_ENUM.AI_CHASE;

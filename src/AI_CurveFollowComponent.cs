@@ -111,32 +111,32 @@ namespace StarterGame2D
 		{
 			base.CopyTo(obj);
 			// The direct cast throws if CopyTo is handed a component of another type.
-			AI_CurveFollowComponent loAI_CurveFollowComp = (AI_CurveFollowComponent)obj;
-			loAI_CurveFollowComp.pCurveNameX = curveNameX;
-			loAI_CurveFollowComp.pCurveNameY = curveNameY;
+			AI_CurveFollowComponent clone = (AI_CurveFollowComponent)obj;
+			clone.pCurveNameX = curveNameX;
+			clone.pCurveNameY = curveNameY;
 
-			loAI_CurveFollowComp.pActiveCurveX = activeCurveX;
-			loAI_CurveFollowComp.pActiveCurveY = activeCurveY;
+			clone.pActiveCurveX = activeCurveX;
+			clone.pActiveCurveY = activeCurveY;
 			
 
-			loAI_CurveFollowComp.pIsActive = isActive;
-			loAI_CurveFollowComp.pFollowByPosition = followByPosition;
+			clone.pIsActive = isActive;
+			clone.pFollowByPosition = followByPosition;
 			// This value is overwritten further down by the assignment from followByVelocity.
-			loAI_CurveFollowComp.pFollowByVelocity = followByPosition;
-			loAI_CurveFollowComp.pStartPosX = pStartPosX;
-			loAI_CurveFollowComp.pStartPosY = pStartPosY;
-			loAI_CurveFollowComp.pReflectXCurveValues = reflectXCurveValues;
-			loAI_CurveFollowComp.pReflectYCurveValues = reflectYCurveValues;
+			clone.pFollowByVelocity = followByPosition;
+			clone.pStartPosX = pStartPosX;
+			clone.pStartPosY = pStartPosY;
+			clone.pReflectXCurveValues = reflectXCurveValues;
+			clone.pReflectYCurveValues = reflectYCurveValues;
 
-			loAI_CurveFollowComp.pFollowByPosition = followByPosition;
-			loAI_CurveFollowComp.pFollowByVelocity = followByVelocity;
+			clone.pFollowByPosition = followByPosition;
+			clone.pFollowByVelocity = followByVelocity;
 
 			// The copy starts at the same curve time as the source, not at zero.
-			loAI_CurveFollowComp.pTimeAlive = timeAliveTick;
-			loAI_CurveFollowComp.xPositionSlopeOverTime = xPositionSlopeOverTime;
-			loAI_CurveFollowComp.yPositionSlopeOverTime = yPositionSlopeOverTime;
-			loAI_CurveFollowComp.pAddTickCallBackOnRegister = addTickCallBackOnregister;
-			loAI_CurveFollowComp.pFaceVelocity = faceVelocity;
+			clone.pTimeAlive = timeAliveTick;
+			clone.xPositionSlopeOverTime = xPositionSlopeOverTime;
+			clone.yPositionSlopeOverTime = yPositionSlopeOverTime;
+			clone.pAddTickCallBackOnRegister = addTickCallBackOnregister;
+			clone.pFaceVelocity = faceVelocity;
 						
 		}
 
@@ -161,7 +161,7 @@ namespace StarterGame2D
 			{
 				// The tick callback is only added here when pAddTickCallBackOnRegister is set;
 				// otherwise doAddProcessTick must be called for the component to tick.
-				ProcessList.Instance.AddTickCallback(Owner, (ITickObject)this, 1.0f);
+				ProcessList.Instance.AddTickCallback(Owner, this, 1.0f);
 			}
 
 			return true;
@@ -192,7 +192,7 @@ namespace StarterGame2D
 
 		public void doAddProcessTick()
 		{
-			ProcessList.Instance.AddTickCallback(Owner, (ITickObject)this, 0.8f);
+			ProcessList.Instance.AddTickCallback(Owner, this, 0.8f);
 		}
 
 		/// <summary>
@@ -216,27 +216,27 @@ namespace StarterGame2D
 		{
 
 			// An axis whose curve is null keeps its current value.
-			float lX = sceneObjectFollowingCurve.Position.X; 
-			float lY = sceneObjectFollowingCurve.Position.Y;
+			float newX = sceneObjectFollowingCurve.Position.X; 
+			float newY = sceneObjectFollowingCurve.Position.Y;
 
 			if (activeCurveX != null)
 			{
 				if (reflectXCurveValues)
-					lX = (-activeCurveX.Evaluate(timeAliveTick)) + startPosX + timeAliveTick * xPositionSlopeOverTime;
+					newX = (-activeCurveX.Evaluate(timeAliveTick)) + startPosX + timeAliveTick * xPositionSlopeOverTime;
 				else
-					lX = + activeCurveX.Evaluate(timeAliveTick)  + startPosX + timeAliveTick * xPositionSlopeOverTime;
+					newX = + activeCurveX.Evaluate(timeAliveTick)  + startPosX + timeAliveTick * xPositionSlopeOverTime;
 			
 			}
 
 			if (activeCurveY != null)
 			{
 				if (reflectYCurveValues)
-					lY = -activeCurveY.Evaluate(timeAliveTick) + startPosY + timeAliveTick * yPositionSlopeOverTime;
+					newY = -activeCurveY.Evaluate(timeAliveTick) + startPosY + timeAliveTick * yPositionSlopeOverTime;
 				else
-					lY = activeCurveY.Evaluate(timeAliveTick) + startPosY + timeAliveTick * yPositionSlopeOverTime;
+					newY = activeCurveY.Evaluate(timeAliveTick) + startPosY + timeAliveTick * yPositionSlopeOverTime;
 			}
 		
-			sceneObjectFollowingCurve.Position = new Vector2(lX, lY); 
+			sceneObjectFollowingCurve.Position = new Vector2(newX, newY); 
 		}
 
 

@@ -60,14 +60,14 @@ namespace StarterGame2D
 
             // This assumes obj is an AI_DamageAbsorberComponent, since the cast result is used
             // without a null check.
-            AI_DamageAbsorberComponent op = obj as AI_DamageAbsorberComponent;
-            op.pPuffEveryXHits = puffEveryXHits;
-            op.pRecaleFactor = rescaleFactor;
-            op.pSpitObjTemplate = spitObjTemplate;
-            op.pApplyImpulse = applyImpulse;
-            op.pSpitEveryXHits = spitEveryXHits;
-            op.pOnPuffCueName = onPuffCueName;
-            op.pOnMinionSpitCueName = onMinionSpitCueName;
+            AI_DamageAbsorberComponent clone = obj as AI_DamageAbsorberComponent;
+            clone.pPuffEveryXHits = puffEveryXHits;
+            clone.pRecaleFactor = rescaleFactor;
+            clone.pSpitObjTemplate = spitObjTemplate;
+            clone.pApplyImpulse = applyImpulse;
+            clone.pSpitEveryXHits = spitEveryXHits;
+            clone.pOnPuffCueName = onPuffCueName;
+            clone.pOnMinionSpitCueName = onMinionSpitCueName;
         }
 
         protected override bool _OnRegister(TorqueObject owner)

@@ -260,7 +260,7 @@ public bool pFollowByPosition
               
                 // Seeds the growing radius so the Archimedean spiral starts from pRadius.
                 radiusUsed = radius;
-                ProcessList.Instance.AddTickCallback(Owner, (ITickObject)this, 0.8f);
+                ProcessList.Instance.AddTickCallback(Owner, this, 0.8f);
               
                 return true;
             }

@@ -72,7 +72,7 @@ namespace StarterGame2D
             // Other owner types are refused, since SceneObject would be null for them.
             if (owner is T2DSceneObject)
             {
-                ProcessList.Instance.AddTickCallback(Owner, (ITickObject)this, 1);
+                ProcessList.Instance.AddTickCallback(Owner, this, 1);
                 
               
 

@@ -56,18 +56,18 @@ namespace StarterGame2D
         /// </summary>
         public static void DoFrameChange(int frameIndex, T2DSceneObject animatedObject)
         {
-            CollisionSwapingAnimation tmp = animatedObject.Components.FindComponent<CollisionSwapingAnimation>() as CollisionSwapingAnimation;
+            CollisionSwapingAnimation collisionSwap = animatedObject.Components.FindComponent<CollisionSwapingAnimation>();
             // Objects without this component are left with their current collision, but the
             // collection below runs anyway.
-            if (tmp != null)
+            if (collisionSwap != null)
             {
                 animatedObject.Collision.RemoveAllImages();
 
-                for (int i = 0; i < tmp.polysPerFrame; i++)
+                for (int i = 0; i < collisionSwap.polysPerFrame; i++)
                 {
                     // Installs one row of the table built in _OnRegister, so that table must
                     // already exist before the animation fires a frame change.
-                    animatedObject.Collision.InstallImage(tmp.pCollisionPolys[frameIndex, i]);
+                    animatedObject.Collision.InstallImage(collisionSwap.pCollisionPolys[frameIndex, i]);
                 }
             }
 
@@ -138,7 +138,7 @@ namespace StarterGame2D
 
             int i, j;
 
-            T2DCollisionImage tmp = null;
+            T2DCollisionImage collisionImage = null;
 
             // A zero frame count or zero polys per frame gives an empty table. With zero polys per
             // frame, frames get no collision images at all.
@@ -149,28 +149,28 @@ namespace StarterGame2D
                 {
                     // get the frame poly sceneobject from the object database
                     //
-                    T2DSceneObject tmpPoly =
+                    T2DSceneObject framePoly =
                         TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>(collisionPolysNameBase + i + j).Clone() as T2DSceneObject;
 
                     // we are going to extrapolate from the image, the collision shape data.
                     //
-                    tmp = tmpPoly.Collision.Images[0];
+                    collisionImage = framePoly.Collision.Images[0];
 
-                    CollisionPolyTypeName collInfo = tmpPoly.Components.FindComponent<CollisionPolyTypeName>();
+                    CollisionPolyTypeName collInfo = framePoly.Components.FindComponent<CollisionPolyTypeName>();
                     // A type name equal to "None" in any letter case falls back to the generated
                     // name.
                     if ((collInfo != null) && !string.Equals(collInfo.pCollisionTypeName, "None", StringComparison.OrdinalIgnoreCase))
                     {
                         // we have enough info keeper, copy it.
-                        tmp.pCollisionImageName = collInfo.pCollisionTypeName;
+                        collisionImage.pCollisionImageName = collInfo.pCollisionTypeName;
                     }
                     else
                     {
                         // Example: base "hero", frame 2, poly 1 gives "hero-2-1".
-                        tmp.pCollisionImageName = collisionPolysNameBase + "-" + i + "-" + j;
+                        collisionImage.pCollisionImageName = collisionPolysNameBase + "-" + i + "-" + j;
                     }
 
-                    collisionPolys[i, j] = tmp;
+                    collisionPolys[i, j] = collisionImage;
                 }
             }
 

@@ -78,12 +78,12 @@ namespace StarterGame2D
         {
             base.CopyTo(obj);
 
-            MulitFrameAnimationComponent tmp = obj as MulitFrameAnimationComponent;
+            MulitFrameAnimationComponent clone = obj as MulitFrameAnimationComponent;
 
-            tmp.animateNorth = this.animateNorth;
-            tmp.animateSouth = this.animateSouth;
-            tmp.animateEast = this.animateEast;
-            tmp.animateWest = this.animateWest;
+            clone.animateNorth = this.animateNorth;
+            clone.animateSouth = this.animateSouth;
+            clone.animateEast = this.animateEast;
+            clone.animateWest = this.animateWest;
         }
 
 

@@ -153,19 +153,19 @@ namespace StarterGame2D
         {
             base.CopyTo(obj);
 
-            SmartSpawnerComponent ster = obj as SmartSpawnerComponent;
-            ster.pSpawnDuration = spawnDuration;
+            SmartSpawnerComponent clone = obj as SmartSpawnerComponent;
+            clone.pSpawnDuration = spawnDuration;
 
             if (spawner != null)
             {
                 // The spawner is cloned rather than shared, so each copy spawns independently.
-                ster.pSpawnObject = (T2DSpawnObject) spawner.Clone();
+                clone.pSpawnObject = (T2DSpawnObject) spawner.Clone();
             }
 
-            ster.pOnSpawnCueName = onSpawnCueName;
-            ster.pAutoRecycle = autoRecycle;
-            ster.pTickTimeScaler = tickTimeScaler;
-            ster.pTickPauseBeforeRegister = tickPauseBeforeRegister;
+            clone.pOnSpawnCueName = onSpawnCueName;
+            clone.pAutoRecycle = autoRecycle;
+            clone.pTickTimeScaler = tickTimeScaler;
+            clone.pTickPauseBeforeRegister = tickPauseBeforeRegister;
 
         }
 
