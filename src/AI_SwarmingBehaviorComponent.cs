@@ -421,28 +421,28 @@ namespace StarterGame2D
         }
 
         /// <summary>
-        /// Finds the distances between bee tick and bee tick2
+        /// Finds the distances between bee bee1 and bee bee2
         /// </summary>
-        /// <param name="tick1">The number of the tick (eg beesArray[tick1])</param>
-        /// <param name="tick2">The number of the tick2 (eg beesArray[tick2])</param>
+        /// <param name="bee1">The number of the bee1 (eg beesArray[bee1])</param>
+        /// <param name="bee2">The number of the bee2 (eg beesArray[bee2])</param>
         /// <returns> distance squared to reduce calculation time </returns>
-        private float dist(int tick1, int tick2)
+        private float dist(int bee1, int bee2)
         {
-            float calcX = 0;
-            float calcY = 0;
-            float calcCalc = float.MaxValue;
+            float deltaX = 0;
+            float deltaY = 0;
+            float distanceSquared = float.MaxValue;
       
             // If either bee is missing or leaving, the squared distance comes back as the largest
             // float, so it never counts as the nearest neighbour.
-            if (beesArray[tick1] != null && beesArray[tick1].IsRegistered && !beesArray[tick1].MarkForDelete
-                && beesArray[tick2]!= null && beesArray[tick2].IsRegistered && !beesArray[tick2].MarkForDelete)
+            if (beesArray[bee1] != null && beesArray[bee1].IsRegistered && !beesArray[bee1].MarkForDelete
+                && beesArray[bee2]!= null && beesArray[bee2].IsRegistered && !beesArray[bee2].MarkForDelete)
             {
-                calcX = (beesArray[tick1].Position.X - beesArray[tick2].Position.X);
-                calcY = (beesArray[tick1].Position.Y - beesArray[tick2].Position.Y);
-                calcCalc = (calcX * calcX) + (calcY * calcY);
+                deltaX = (beesArray[bee1].Position.X - beesArray[bee2].Position.X);
+                deltaY = (beesArray[bee1].Position.Y - beesArray[bee2].Position.Y);
+                distanceSquared = (deltaX * deltaX) + (deltaY * deltaY);
             }
     
-            return (calcCalc);
+            return distanceSquared;
         }
 
         /// <summary>
@@ -456,11 +456,11 @@ namespace StarterGame2D
             for (int i = 0; i < 2; i++)
             {
                 // keep track of the new neigbours
-                int ctr = beesNeighboursArray[beeNumber, i];
+                int neighbourNumber = beesNeighboursArray[beeNumber, i];
                 
 
                 // if neigbours is null then pick a new one
-                if ( beesArray[ctr] == null)
+                if ( beesArray[neighbourNumber] == null)
                 {
                     // When the stored neighbour is gone, the first bee still present in the array
                     // is taken instead, which may be this bee itself.
@@ -469,7 +469,7 @@ namespace StarterGame2D
                         if (beesArray[n] != null)
                         {
                             beesNeighboursArray[beeNumber, i] = n;
-                            ctr = n;
+                            neighbourNumber = n;
                             break;
                         }
                     }
@@ -481,15 +481,15 @@ namespace StarterGame2D
                     
                     // Takes a neighbour's neighbour as a closer candidate, as long as it does not
                     // match the other slot, so both slots do not hold one bee unless both fail.
-                    if (dist(beesNeighboursArray[ctr, j], beeNumber) < dist(beesNeighboursArray[beeNumber, 0], beeNumber) &&
-                        beesNeighboursArray[ctr, j] != beesNeighboursArray[beeNumber, 1])
+                    if (dist(beesNeighboursArray[neighbourNumber, j], beeNumber) < dist(beesNeighboursArray[beeNumber, 0], beeNumber) &&
+                        beesNeighboursArray[neighbourNumber, j] != beesNeighboursArray[beeNumber, 1])
                     {
-                        beesNeighboursArray[beeNumber, 0] = beesNeighboursArray[ctr, j];
+                        beesNeighboursArray[beeNumber, 0] = beesNeighboursArray[neighbourNumber, j];
                     }
-                    if (dist(beesNeighboursArray[ctr, j], beeNumber) < dist(beesNeighboursArray[beeNumber, 1], beeNumber) &&
-                        beesNeighboursArray[ctr, j] != beesNeighboursArray[beeNumber, 0])
+                    if (dist(beesNeighboursArray[neighbourNumber, j], beeNumber) < dist(beesNeighboursArray[beeNumber, 1], beeNumber) &&
+                        beesNeighboursArray[neighbourNumber, j] != beesNeighboursArray[beeNumber, 0])
                     {
-                        beesNeighboursArray[beeNumber, 1] = beesNeighboursArray[ctr, j];
+                        beesNeighboursArray[beeNumber, 1] = beesNeighboursArray[neighbourNumber, j];
                     }
                 }
             }
