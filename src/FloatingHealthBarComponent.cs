@@ -88,7 +88,7 @@ namespace StarterGame2D
         /// </summary>
         public void doUpdateHealthBar(int maxHealth, int curHealth)
         {
-            healthBarSprite.Size = new Vector2( (((float)curHealth / (float)maxHealth) * startingXLength), startingYHieght);
+            healthBarSprite.Size = new Vector2( ((float)curHealth / (float)maxHealth) * startingXLength, startingYHieght);
 
         }
 

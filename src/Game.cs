@@ -32,7 +32,7 @@ namespace StarterGame2D
         {
             get
             {
-                return (_myGame);
+                return _myGame;
             }
 
         }
@@ -736,12 +736,12 @@ namespace StarterGame2D
             if (isCameraZoomedIn == true)
             {
                 playerFollowCamera.Dismount();
-                T2DStaticSprite temp = TorqueObjectDatabase.Instance.FindObject<T2DStaticSprite>("blackBackground");
+                T2DStaticSprite blackBackground = TorqueObjectDatabase.Instance.FindObject<T2DStaticSprite>("blackBackground");
                 // Mount force is turned off before the mount so the camera snaps to the
                 // background, rather than being pulled across.
                 playerFollowCamera.UseMountForce = false;
                 ((T2DSceneObject)((T2DSceneCamera)playerFollowCamera)).WarpToPosition(new Vector2(0, 0), 0.0f);
-                playerFollowCamera.Mount(temp, "CameraLinkPoint", new Vector2(0, 0), 0.0f, false);
+                playerFollowCamera.Mount(blackBackground, "CameraLinkPoint", new Vector2(0, 0), 0.0f, false);
 
                 ((T2DSceneCamera)playerFollowCamera).AnimateZoomTarget = 1.0f;
                 ((T2DSceneCamera)playerFollowCamera).AnimateZoomTime = 10.0f;

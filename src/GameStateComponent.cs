@@ -229,18 +229,18 @@ namespace StarterGame2D
             ///Take the updateValue (i.e. of the blast hit target), the accumulating amount and compare with 
             /// the next extraLifeLevel. if surpassed, increment number of live and in so doing reset the next 
             /// extra life level
-            int tempCalc = playerTotalScore;
+            int runningScore = playerTotalScore;
 
 
             // Steps in chunks of 100 so one large award can cross several thresholds; 500 counts
             // as five steps, and a value that is not a multiple of 100 is rounded up.
             while (updateValue > 0)
             {
-                tempCalc += 100;  //the minimum blast hit amount no matter the target hit (tried to save keep some sort of role in scoring)
+                runningScore += 100;  //the minimum blast hit amount no matter the target hit (tried to save keep some sort of role in scoring)
                 updateValue -= 100;
                 // Each crossing grants a life and moves to the next fib threshold, so a single
                 // chunk grants at most one life.
-                if (tempCalc >= nextraLifePointValue)
+                if (runningScore >= nextraLifePointValue)
                 {
                     playerLivesRemaining += 1;
                     // imperitive, otherwise the new life will initially/default to the PlayerMovement Component 'total number of lives' attribute
@@ -255,7 +255,7 @@ namespace StarterGame2D
 
                     // Clones a registered particle template by name; the clone must be registered
                     // before it appears.
-                    T2DParticleEffect oneUp = (TorqueObjectDatabase.Instance.FindObject<T2DParticleEffect>("oneUpParticles").Clone() as T2DParticleEffect);
+                    T2DParticleEffect oneUp = TorqueObjectDatabase.Instance.FindObject<T2DParticleEffect>("oneUpParticles").Clone() as T2DParticleEffect;
 
                     oneUp.Position = new Vector2(-54, -45);
                     TorqueObjectDatabase.Instance.Register(oneUp);

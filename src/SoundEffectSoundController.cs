@@ -48,8 +48,8 @@ namespace StarterGame2D
         /// </summary>
         public static void PlaySoundEffect(string soundEffectName)
         {
-            Cue _instantSoundCueExplosion = SoundEffectsSoundBank.GetCue(soundEffectName);
-            _instantSoundCueExplosion.Play();
+            Cue soundEffectCue = SoundEffectsSoundBank.GetCue(soundEffectName);
+            soundEffectCue.Play();
         }
 
         public static void doInitBeetleLevelSoundEffects()
