@@ -608,8 +608,8 @@ namespace StarterGame2D
             this.doSetupInputMap
             (
                 playerSceneObject, playerIndex,
-                "gamepad" + Game.playerControllerIndex,
-                "keyboard"
+                GameConstants.PLAYER_XBOX_CONTROLLER_REF + Game.playerControllerIndex,
+                GameConstants.PLAYER_KEYBOARD_REF
             );
 
             // Make sure we are being updated an appropriate interval
